@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+using Boo.Lang;
+
+[System.Serializable]
+public class CoinRotate_4 : MonoBehaviour
+{
+    /// <summary>
+    /// Starts the spin clip and makes sure the outro clip is not playing.
+    /// </summary>
+    public virtual void Start()
+    {
+        this.animation.Play("coinSpin_4");
+        this.animation.Stop("coinOutro_4");
+    }
+}
