@@ -24,7 +24,7 @@ public class How2Play : MonoBehaviour
     private float touchDelta = 0;
     private float overall_xPos = 0;
 
-    public override void OnGUI()
+    public virtual void OnGUI()
     {
         this.width = (float) (Screen.height / 2);
         // The pages are a little shorter than the badges on the achievements screen, which divide
@@ -56,7 +56,7 @@ public class How2Play : MonoBehaviour
         if ((bool) GUI.Button(this.homeButtonRect, "DASHBOARD", this.homeButtonStyle)) Application.LoadLevel("Dashboard");
     }
 
-    public override void Main()
+    public virtual void Main()
     {
     }
 }

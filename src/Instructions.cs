@@ -7,7 +7,7 @@ public class Instructions : MonoBehaviour
 {
     public GUIStyle guiStyle;
 
-    public override void OnGUI()
+    public virtual void OnGUI()
     {
         // A lower depth draws on top, so this box appears above GUI scripts with a higher depth.
         GUI.depth = -2;
@@ -20,7 +20,7 @@ public class Instructions : MonoBehaviour
         GUI.Box(new Rect(boxX, boxY, boxWidth, boxHeight), "", this.guiStyle);
     }
 
-    public override void Main()
+    public virtual void Main()
     {
     }
 }

@@ -10,14 +10,14 @@ public class LoadingScreen : MonoBehaviour
     private bool loadingScreen;
     private int randomIMG;
 
-    public override void Start()
+    public virtual void Start()
     {
         // The int overload of Random.Range excludes the maximum, so the index is always valid,
         // provided the array isn't empty.
         this.randomIMG = UnityEngine.Random.Range(0, Extensions.get_length(this.loadingIMGs));
     }
 
-    public override void Update()
+    public virtual void Update()
     {
         // Shows the cover only while Unity reports a level still loading.
         if ((bool) Application.isLoadingLevel) this.loadingScreen = true;
@@ -27,7 +27,7 @@ public class LoadingScreen : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape)) Application.Quit();
     }
 
-    public override void OnGUI()
+    public virtual void OnGUI()
     {
         if ((bool) this.loadingScreen)
         {
@@ -39,7 +39,7 @@ public class LoadingScreen : MonoBehaviour
         }
     }
 
-    public override void Main()
+    public virtual void Main()
     {
     }
 }

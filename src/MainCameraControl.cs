@@ -32,7 +32,7 @@ public class MainCameraControl : MonoBehaviour
         this.fieldOfView = 38;
     }
 
-    public override void FixedUpdate()
+    public virtual void FixedUpdate()
     {
         // Creates the look-at target once when none carries the tag. If another object already has
         // the tag, driverEyeLevel is never assigned here.
@@ -126,7 +126,7 @@ public class MainCameraControl : MonoBehaviour
         this.transform.LookAt(this.driverEyeLevel.transform);
     }
 
-    public override void StartGame()
+    public virtual void StartGame()
     {
         ((Behaviour) ((Component) GameObject.FindWithTag("PlayerCar").GetComponent(typeof(Acceleration)))).enabled = true;
         ((Behaviour) ((Component) GameObject.FindWithTag("Gas_Pedal").GetComponent(typeof(GUITexture)))).enabled = true;
@@ -135,7 +135,7 @@ public class MainCameraControl : MonoBehaviour
         ((Behaviour) ((Component) GameObject.FindWithTag("Reverse_Pedal").GetComponent(typeof(GUITexture)))).enabled = true;
     }
 
-    public override void Main()
+    public virtual void Main()
     {
     }
 }

@@ -18,7 +18,7 @@ public class MeshCreatorTest : MonoBehaviour
     private MeshRenderer meshRenderer;
     private Mesh mesh;
 
-    public override void Start()
+    public virtual void Start()
     {
         this.meshFilter = (MeshFilter) this.gameObject.AddComponent(typeof(MeshFilter));
         this.meshRenderer = (MeshRenderer) this.gameObject.AddComponent(typeof(MeshRenderer));
@@ -26,7 +26,7 @@ public class MeshCreatorTest : MonoBehaviour
         this.meshFilter.mesh = this.mesh;
     }
 
-    public override void Update()
+    public virtual void Update()
     {
         // Exactly four vertices are written, so the positions array needs at least four entries.
         this.meshVertices[0] = this.positions[0] + this.targetTransform.position + (Vector3.forward * 1.2f);
@@ -48,7 +48,7 @@ public class MeshCreatorTest : MonoBehaviour
         this.mesh.triangles = this.meshTriangles;
     }
 
-    public override void Main()
+    public virtual void Main()
     {
         // The arrays are sized from the positions array, so Update depends on this running first.
         this.meshVertices = new Vector3[Extensions.get_length(this.positions)];

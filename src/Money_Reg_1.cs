@@ -17,7 +17,7 @@ public class Money_Reg_1 : MonoBehaviour
     private int badgePoints;
     private Scoreboard scoreScript;
 
-    public override void Start()
+    public virtual void Start()
     {
         // Stored but not read anywhere in this class.
         this.pos = this.transform.localPosition;
@@ -32,7 +32,7 @@ public class Money_Reg_1 : MonoBehaviour
         this.newAudioSource.clip = this.moneyAudio;
         this.newAudioSource.volume = (float) 0.5f;
     }
-    public override void OnTriggerEnter(Collider collision)
+    public virtual void OnTriggerEnter(Collider collision)
     {
         // Each pickup deactivates itself after its first counted touch, so one pickup never scores
         // twice.
@@ -63,7 +63,7 @@ public class Money_Reg_1 : MonoBehaviour
             }
         }
 
-    public override void Main()
+    public virtual void Main()
     {
     }
 }

@@ -17,7 +17,7 @@ public class Money_Reg_2 : MonoBehaviour
     private int badgePoints;
     private Scoreboard scoreScript;
 
-    public override void Start()
+    public virtual void Start()
     {
         // Kept but never read in this class.
         this.pos = this.transform.localPosition;
@@ -32,7 +32,7 @@ public class Money_Reg_2 : MonoBehaviour
         this.newAudioSource.clip = this.moneyAudio;
         this.newAudioSource.volume = (float) 0.5f;
     }
-    public override void OnTriggerEnter(Collider collision)
+    public virtual void OnTriggerEnter(Collider collision)
     {
         // The first matching touch scores, and the pickup then turns itself off, which stops any
         // repeat trigger.
@@ -65,7 +65,7 @@ public class Money_Reg_2 : MonoBehaviour
             }
     }
 
-    public override void Main()
+    public virtual void Main()
     {
     }
 }

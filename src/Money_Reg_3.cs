@@ -17,7 +17,7 @@ public class Money_Reg_3 : MonoBehaviour
     private int badgePoints;
     private Scoreboard scoreScript;
 
-    public override void Start()
+    public virtual void Start()
     {
         // Saved locally and never used in this class.
         this.pos = this.transform.localPosition;
@@ -31,7 +31,7 @@ public class Money_Reg_3 : MonoBehaviour
         this.newAudioSource.clip = this.moneyAudio;
         this.newAudioSource.volume = (float) 0.5f;
     }
-    public override void OnTriggerEnter(Collider collision)
+    public virtual void OnTriggerEnter(Collider collision)
     {
         // Turning the pickup off after the first counted touch keeps it from scoring twice.
         if (((Component) collision).gameObject.CompareTag("PlayerCar"))
@@ -60,7 +60,7 @@ public class Money_Reg_3 : MonoBehaviour
                 this.gameObject.active = false;
             }
         }
-    public override void Main()
+    public virtual void Main()
     {
     }
 }

@@ -35,7 +35,7 @@ public class Achievements : MonoBehaviour
     private float touchDelta = 0;
     private float overall_xPos = 0;
 
-    public override void OnGUI()
+    public virtual void OnGUI()
     {
         // Recomputed every OnGUI call so the layout follows the current screen size.
         this.width = (float) (Screen.height / 2);
@@ -73,7 +73,7 @@ public class Achievements : MonoBehaviour
         if ((bool) GUI.Button(this.homeButtonRect, "DASHBOARD", this.homeButtonStyle)) Application.LoadLevel("Dashboard");
     }
 
-    public override void Main()
+    public virtual void Main()
     {
     }
 }

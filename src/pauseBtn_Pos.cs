@@ -22,7 +22,7 @@ public class pauseBtn_Pos : MonoBehaviour
     [HideInInspector]
     public float currentTimeScale;
 
-    public override void Start()
+    public virtual void Start()
     {
         // Captured before any pause, so it holds the scale play ran at when this script started.
         this.currentTimeScale = Time.timeScale;
@@ -41,7 +41,7 @@ public class pauseBtn_Pos : MonoBehaviour
         this.texture_yPos = (float) gasPedalTexture.pixelInset.y + this.texture_height * 2.5f;
     }
 
-    public override void Update()
+    public virtual void Update()
     {
         // Each inset field is written only while the texture is enabled, so a hidden button keeps
         // its old inset until it shows again.
@@ -100,7 +100,7 @@ public class pauseBtn_Pos : MonoBehaviour
         }
     }
 
-    public override void Main()
+    public virtual void Main()
     {
     }
 }

@@ -5,7 +5,7 @@ using UnityScript.Lang;
 [Serializable]
 public class points_bg_Pos : MonoBehaviour
 {
-    public override void Start()
+    public virtual void Start()
     {
         // Screen sizes are divided as integers before the cast, so remainders are lost.
         float bgWidth = (float) (Screen.width / 6);
@@ -33,7 +33,7 @@ public class points_bg_Pos : MonoBehaviour
         bgTexture.pixelInset = inset;
     }
 
-    public override void Main()
+    public virtual void Main()
     {
     }
 }
