@@ -30,7 +30,7 @@ public class BadgePoints : MonoBehaviour
         hotShotNum = PlayerPrefs.GetInt("Hotshot");
         APlusNum = PlayerPrefs.GetInt("A_plus");
         skillsOnWheelsNum = PlayerPrefs.GetInt("SkillsOnWheels");
-        mrFantasticNum = PlayerPrefs.GetInt("SkillsOnWheels");
+        mrFantasticNum = PlayerPrefs.GetInt("MrFantastic");
         kingOfTheRoadNum = PlayerPrefs.GetInt("KingOfTheRoad");
 
         // The stored flag of 0 means the badge is not yet earned, so it is awarded only once per
@@ -67,7 +67,7 @@ public class BadgePoints : MonoBehaviour
         }
         else if (Mathf.Approximately(mrFantasticNum, 0) && badgePoints >= 150)
         {
-            PlayerPrefs.SetInt("c", 1);
+            PlayerPrefs.SetInt("MrFantastic", 1);
             showNotification = true;
             badgeNumber = 5;
         }

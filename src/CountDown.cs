@@ -75,6 +75,8 @@ public class CountDown : MonoBehaviour
             this.counter = 0;
             UnityEngine.Object.Destroy(this.newTxt);
             UnityEngine.Object.Destroy(this.dropShadowText);
+            // gameStart and MainCameraControl on this camera start the race.
+            ((UnityEngine.Component) this).gameObject.SendMessage("StartGame");
             UnityEngine.Object.Destroy((CountDown) ((CountDown) ((UnityEngine.Component) this).GetComponent(typeof(CountDown))));
         }
     }

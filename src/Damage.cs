@@ -33,6 +33,7 @@ public class Damage : MonoBehaviour
 	{
 		// OnGUI overwrites this every frame.
 		damageBarPos = new Vector2(75,15);				
+		damageBarSize = new Vector2(100, 25);
 	}
 	
 	void Start()
@@ -69,8 +70,6 @@ public class Damage : MonoBehaviour
 		
 		crashCashGUIStyle.fontSize = (int)(Screen.width * 0.04f);
 		
-		// damageBarSize is zero until the first OnGUI call, so a zero damage would pass this test
-		// if FixedUpdate ran before it.
 		if(damage >= damageBarSize.x)
 		{
 			crashScreen = gameObject.AddComponent(typeof(CrashGUI)) as CrashGUI;

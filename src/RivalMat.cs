@@ -34,6 +34,9 @@ public class RivalMat : MonoBehaviour
 	
 	public LayerMask brakeRayLayerMask;
 	
+	public AudioClip tireScreechSFX;
+	public Material skidMaterial;
+	
 	public RivalMat()
 	{
 		maxRPM = 100;
@@ -112,6 +115,11 @@ public class RivalMat : MonoBehaviour
 		wC.radius = this.wheel.renderer.bounds.size.y / 2;
 		wC.suspensionDistance = suspensionDistance;
 		wC.sidewaysFriction = wheelFrictionCurve;
+		
+		RivalMatSkidMesh skidScript = wColliderGO.AddComponent(typeof(RivalMatSkidMesh)) as RivalMatSkidMesh;
+		skidScript.isFrontWheel = isFrontWheel;
+		skidScript.tireScreechSFX = tireScreechSFX;
+		skidScript.skidMaterial = skidMaterial;
 
 		Wheel wheel = new Wheel();
 

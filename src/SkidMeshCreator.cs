@@ -30,7 +30,8 @@ public class SkidMeshCreator : MonoBehaviour
 				{
 					float fromHeight = 5;
 					if (!Physics.Raycast(vector3, -Vector3.up, fromHeight, gravelLayerMask)) 
-					{					
+					{
+						SkidMesh(myHit.point);
 					}
 				}
 			}
@@ -46,7 +47,8 @@ public class SkidMeshCreator : MonoBehaviour
 				{
 					float fromHeight2 = 5;
 					if (!Physics.Raycast(vector3, -Vector3.up, fromHeight2, gravelLayerMask)) 
-					{					
+					{
+						SkidMesh(myHit.point);
 					}
 				}
 			}

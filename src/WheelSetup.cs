@@ -13,6 +13,10 @@ public class WheelSetup : MonoBehaviour
 	public     Transform wheel;
 	public     GameObject dust;
 	public     LayerMask dustLayerMask;
+	public     AudioClip tireScreechSFX;
+	public     Material rubberMaterial;
+	public     AudioClip gravelAudioClip;
+	public     LayerMask gravelLayerMask;
 	
     WheelFrictionCurve wheelFrictionCurve;
 	[HideInInspector]
@@ -82,6 +86,19 @@ public class WheelSetup : MonoBehaviour
 		Dust dustScript = (Dust)wheelColliderGO.AddComponent(typeof(Dust));
 		dustScript.dustLayerMask = dustLayerMask;
 		dustScript.dust = dust;
+		
+		Transform audioPosition = GameObject.FindWithTag("AudioPosition").transform;
+		SkidMeshCreator skidScript = (SkidMeshCreator)wheelColliderGO.AddComponent(typeof(SkidMeshCreator));
+		skidScript.isFrontWheel = isFrontWheel;
+		skidScript.tireScreechSFX = tireScreechSFX;
+		skidScript.rubberMaterial = rubberMaterial;
+		skidScript.gravelLayerMask = gravelLayerMask;
+		skidScript.playerAudioPosition = audioPosition;
+		
+		GravelAudio gravelScript = (GravelAudio)wheelColliderGO.AddComponent(typeof(GravelAudio));
+		gravelScript.gravelAudioClip = gravelAudioClip;
+		gravelScript.gravelRaycast_LM = gravelLayerMask;
+		gravelScript.playerAudioPosition = audioPosition;
 		
         Wheel newWheel = new Wheel();
         
