@@ -111,6 +111,7 @@ namespace UnityEngine
 			transform = new Transform();
 			Attach(transform);
 			Scene.objects.Add(this);
+			Scene.version++;
 		}
 
 		public override string name { get; set; }
@@ -159,11 +160,13 @@ namespace UnityEngine
 		internal void SetActiveQuietly(bool value)
 		{
 			self = value;
+			Scene.version++;
 		}
 
 		public void SetActive(bool value)
 		{
 			self = value;
+			Scene.version++;
 			if (value)
 			{
 				Scene.Wake(this);
@@ -174,6 +177,7 @@ namespace UnityEngine
 		{
 			c.gameObject = this;
 			components.Add(c);
+			Scene.version++;
 		}
 
 		public Component AddComponent(Type type)
@@ -392,6 +396,7 @@ namespace UnityEngine
 					parentTransform.children.Remove(this);
 				}
 				parentTransform = value;
+				Scene.version++;
 				if (value != null)
 				{
 					value.children.Add(this);
@@ -697,9 +702,20 @@ namespace UnityEngine
 
 		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
+		// Bumped by every change of which objects and components are live; Live<T> lists are kept
+		// until then.
+		internal static int version;
+
+		static Dictionary<Type, (int, object)> lists = new Dictionary<Type, (int, object)>();
+
 		internal static List<T> Live<T>()
 		{
+			if (lists.TryGetValue(typeof(T), out (int, object) kept) && kept.Item1 == version)
+			{
+				return (List<T>)kept.Item2;
+			}
 			List<T> list = new List<T>();
+			lists[typeof(T)] = (version, list);
 			foreach (GameObject go in objects.ToList())
 			{
 				if (go.live && go.activeInHierarchy)
@@ -877,6 +893,7 @@ namespace UnityEngine
 
 		static void Remove(Object o)
 		{
+			version++;
 			if (o is GameObject go)
 			{
 				foreach (Transform t in Tree(go.transform))
@@ -904,7 +921,7 @@ namespace UnityEngine
 		{
 			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 			{
-				if (f.GetValue(c) != null || f.IsNotSerialized)
+				if (f.GetValue(c) != null || f.IsDefined(typeof(NonSerializedAttribute), false))
 				{
 					continue;
 				}
@@ -917,7 +934,7 @@ namespace UnityEngine
 				{
 					f.SetValue(c, System.Array.CreateInstance(t.GetElementType(), 0));
 				}
-				else if (t.IsClass && t.IsSerializable && !typeof(Object).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null)
+				else if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null)
 				{
 					f.SetValue(c, Activator.CreateInstance(t));
 				}
@@ -985,6 +1002,7 @@ namespace UnityEngine
 					}
 				}
 			}
+			version++;
 			GameObject copy = (GameObject)map[root];
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
@@ -1067,6 +1085,7 @@ namespace UnityEngine
 				go.components.ForEach(c => c.destroyed = true);
 			}
 			Scene.objects.Clear();
+			Scene.version++;
 			Scene.coroutines.Clear();
 			Scene.toDestroy.Clear();
 			Application.loadedLevel = index;
@@ -1089,6 +1108,7 @@ namespace UnityEngine
 		public static void Prefab(GameObject go)
 		{
 			go.prefab = true;
+			Scene.version++;
 		}
 
 		public static void Frame()

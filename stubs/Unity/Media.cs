@@ -12,6 +12,7 @@ namespace UnityEngine
 			public string kind;
 			public Rect rect;
 			public string text;
+			public string image;
 		}
 
 		internal static List<Draw> draws = new List<Draw>();
@@ -25,9 +26,11 @@ namespace UnityEngine
 			tapUsed = false;
 		}
 
-		static void Add(string kind, Rect rect, string text)
+		// image: the style's background, which is how the scripts show pictures.
+		static void Add(string kind, Rect rect, string text, GUIStyle style = null)
 		{
-			draws.Add(new Draw { kind = kind, rect = rect, text = text ?? "" });
+			Texture2D background = style != null ? style.normal.background : null;
+			draws.Add(new Draw { kind = kind, rect = rect, text = text ?? "", image = background != null ? background.name : null });
 		}
 
 		static bool Tapped(Rect rect)
@@ -37,22 +40,22 @@ namespace UnityEngine
 
 		public static void Label(Rect position, string text, GUIStyle style)
 		{
-			Add("Label", position, text);
+			Add("Label", position, text, style);
 		}
 
 		public static void Box(Rect position, string text, GUIStyle style)
 		{
-			Add("Box", position, text);
+			Add("Box", position, text, style);
 		}
 
 		public static void Box(Rect position, GUIContent content, GUIStyle style)
 		{
-			Add("Box", position, content != null ? content.text : "");
+			Add("Box", position, content != null ? content.text : "", style);
 		}
 
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
-			Add("Button", position, text);
+			Add("Button", position, text, style);
 			if (tapUsed || !Tapped(position))
 				return false;
 			tapUsed = true;
