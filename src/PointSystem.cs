@@ -32,7 +32,7 @@ public class PointSystem : MonoBehaviour
 			if(sideGap < 4)
 			{
 				// One point for each whole unit closer than 4: a gap of 0.5 earns 4, of 3.5 earns 1.
-				int earnedPoints = (int)Mathf.Floor(4 - sideGap) + 1;
+				int earnedPoints = 4 - (int)sideGap;
 				scoreScript = (Scoreboard)playerCar.GetComponent(typeof(Scoreboard));
 				scoreScript.points = scoreScript.points + earnedPoints;
 				
