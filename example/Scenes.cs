@@ -188,8 +188,9 @@ public static class Scenes
 
 	static void Settings()
 	{
-		Add<Header>(Obj("Header"));
-		Add<Settings>(Obj("Settings"));
+		GameObject settings = Obj("Settings");
+		Add<Header>(settings);
+		Add<Settings>(settings);
 	}
 
 	static void Achievements()
