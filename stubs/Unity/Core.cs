@@ -72,12 +72,6 @@ namespace UnityEngine
 		{
 			return Scene.Copy(original, position, rotation);
 		}
-
-		public static Object Instantiate(Object original)
-		{
-			GameObject go = original as GameObject ?? ((Component)original).gameObject;
-			return Scene.Copy(original, go.transform.position, go.transform.rotation);
-		}
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
@@ -506,11 +500,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void Rotate(float x, float y, float z)
-		{
-			Rotate(new Vector3(x, y, z));
-		}
-
 		public void LookAt(Vector3 target)
 		{
 			Vector3 d = target - position;
@@ -663,8 +652,6 @@ namespace UnityEngine
 
 		public static int loadedLevel;
 
-		public static string loadedLevelName = "";
-
 		public static bool isLoadingLevel
 		{
 			get { return pending != null; }
@@ -698,8 +685,6 @@ namespace UnityEngine
 
 		internal static bool building;
 
-		internal static int frame;
-
 		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
 		// Bumped by every change of which objects and components are live; Live<T> lists are kept
@@ -716,7 +701,7 @@ namespace UnityEngine
 			}
 			List<T> list = new List<T>();
 			lists[typeof(T)] = (version, list);
-			foreach (GameObject go in objects.ToList())
+			foreach (GameObject go in objects)
 			{
 				if (go.live && go.activeInHierarchy)
 				{
@@ -802,14 +787,9 @@ namespace UnityEngine
 			return list;
 		}
 
-		static List<MonoBehaviour> Running()
-		{
-			return Live<MonoBehaviour>().Where(b => b.awoken && b.started && b.enabled).ToList();
-		}
-
 		static void Send(string name)
 		{
-			foreach (MonoBehaviour b in Running())
+			foreach (MonoBehaviour b in Live<MonoBehaviour>().Where(b => b.awoken && b.started).ToList())
 			{
 				if (!b.destroyed && b.enabled && b.gameObject.activeInHierarchy)
 				{
@@ -844,7 +824,6 @@ namespace UnityEngine
 			}
 			toDestroy.Clear();
 			Time.time += Time.deltaTime;
-			frame++;
 			if (Application.pending != null)
 			{
 				object level = Application.pending;
@@ -861,7 +840,7 @@ namespace UnityEngine
 				{
 					c.done = true;
 				}
-				else if ((c.waiting is WaitForEndOfFrame) == endOfFrame && Time.time >= c.until && !(c.waiting is Coroutine w && !w.done))
+				else if ((c.waiting is WaitForEndOfFrame) == endOfFrame && Time.time >= c.until)
 				{
 					Step(c);
 				}
@@ -1071,15 +1050,10 @@ namespace UnityEngine
 			Load((object)name);
 		}
 
-		public static void Load(int index)
-		{
-			Load((object)index);
-		}
-
 		internal static void Load(object level)
 		{
 			int index = level is int i ? i : scenes.FindIndex(s => string.Equals(s.name, (string)level, StringComparison.OrdinalIgnoreCase));
-			foreach (GameObject go in Scene.objects.ToList())
+			foreach (GameObject go in Scene.objects)
 			{
 				go.destroyed = true;
 				go.components.ForEach(c => c.destroyed = true);
@@ -1089,7 +1063,7 @@ namespace UnityEngine
 			Scene.coroutines.Clear();
 			Scene.toDestroy.Clear();
 			Application.loadedLevel = index;
-			Application.loadedLevelName = scene = scenes[index].name;
+			scene = scenes[index].name;
 			Scene.building = true;
 			try
 			{

@@ -255,11 +255,6 @@ namespace UnityEngine
 
 	public class Shader : Object
 	{
-		public static Shader Find(string name)
-		{
-			return new Shader { name = name };
-		}
-
 		public static void WarmupAllShaders()
 		{
 		}
@@ -323,11 +318,6 @@ namespace UnityEngine
 		public Font()
 		{
 			name = "";
-		}
-
-		public Font(string name)
-		{
-			this.name = name;
 		}
 	}
 
