@@ -39,26 +39,21 @@ public static class Program
 				break;
 			case "tap":
 				Host.tap = new Vector2(n[0], n[1]);
-				Host.Frame();
 				break;
 			case "touch":
 				Host.Touch(n[0], n[1]);
-				Host.Frame();
 				break;
 			case "release":
 				Host.Release();
-				Host.Frame();
 				break;
 			case "swipe":
 				Host.Swipe(n[0], n[1]);
-				Host.Frame();
 				break;
 			case "tilt":
 				Host.tilt = n[0];
 				break;
 			case "key":
 				Host.Key((KeyCode)Enum.Parse(typeof(KeyCode), arg));
-				Host.Frame();
 				break;
 			case "int":
 				PlayerPrefs.SetInt(arg.Split('=')[0], int.Parse(arg.Split('=')[1]));
@@ -74,6 +69,11 @@ public static class Program
 				break;
 			default:
 				throw new ArgumentException("unknown step: " + step);
+		}
+		// An input step is taken in one frame, run here.
+		if (verb is "tap" or "touch" or "release" or "swipe" or "key")
+		{
+			Host.Frame();
 		}
 	}
 
