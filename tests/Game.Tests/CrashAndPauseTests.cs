@@ -16,7 +16,7 @@ public class CrashAndPauseTests : DrivingTest
 
 	static bool Crashed
 	{
-		get { return Car.GetComponent<CrashGUI>() != null; }
+		get { return Car().GetComponent<CrashGUI>() != null; }
 	}
 
 	static bool Shown(string tag)
@@ -28,7 +28,7 @@ public class CrashAndPauseTests : DrivingTest
 	static float RamWithCop()
 	{
 		CopCar_Setup cop = Host.Live<CopCar_Setup>().Single();
-		cop.transform.position = Car.transform.position + new Vector3(0f, 0f, 3.5f);
+		cop.transform.position = Car().transform.position + new Vector3(0f, 0f, 3.5f);
 		Host.Frame();
 		return cop.rigidbody.velocity.magnitude;
 	}
@@ -45,7 +45,7 @@ public class CrashAndPauseTests : DrivingTest
 		}
 		Badges.badgePoints = 10;
 		// A row of five coins, placed 20 ahead in the car's lane.
-		Host.Live<Money_Reg_1>()[0].transform.parent.position = Car.transform.position + new Vector3(0f, 1f, 20f);
+		Host.Live<Money_Reg_1>()[0].transform.parent.position = Car().transform.position + new Vector3(0f, 1f, 20f);
 		Host.Frames(60);
 		Assert.Equal("CA$H  5", GameObject.FindWithTag("Cash").GetComponent<GUIText>().text);
 		Assert.Equal(1, PlayerPrefs.GetInt("Starlet"));
@@ -108,10 +108,10 @@ public class CrashAndPauseTests : DrivingTest
 		PlayerPrefs.SetFloat("DebeMatBodyDamage", 40f);
 		StartRace();
 		Gas(100);
-		Scoreboard score = Car.GetComponent<Scoreboard>();
+		Scoreboard score = Car().GetComponent<Scoreboard>();
 		score.cash = 5f;
 		score.points = 2f;
-		Car.transform.eulerAngles = new Vector3(0f, 0f, 120f);
+		Car().transform.eulerAngles = new Vector3(0f, 0f, 120f);
 		Host.Frames(145);
 		Assert.False(Crashed);
 		Host.Frames(10);
@@ -122,7 +122,7 @@ public class CrashAndPauseTests : DrivingTest
 		Assert.True(Shows("CA$H 5") && Shows("BAG$: 2") && Shows("Dist: " + score.currentDistance + "km"));
 		Assert.InRange(score.currentDistance, 0.05f, 0.2f);
 		Assert.False(Shown("Gas_Pedal"));
-		Assert.False(Car.GetComponent<Acceleration>().enabled);
+		Assert.False(Car().GetComponent<Acceleration>().enabled);
 		Tap("Dashboard");
 		Assert.Equal("Dashboard", Host.scene);
 		Assert.Equal(12f, PlayerPrefs.GetFloat("Cash"));
@@ -138,7 +138,7 @@ public class CrashAndPauseTests : DrivingTest
 		// A full Damage bar opens the crash screen at once.
 		PlayerPrefs.SetFloat("IntelMatBodyDamage", 7000f);
 		Load("Nairobi");
-		Car.transform.position = new Vector3(0f, 0f, z);
+		Car().transform.position = new Vector3(0f, 0f, z);
 		Host.Frames(3);
 		Assert.True(Shows(sheng) && Shows(english));
 		Assert.False(Shows("YOUR CAR IS DAMAGED"));
@@ -148,18 +148,18 @@ public class CrashAndPauseTests : DrivingTest
 	public void FullScoreboardDamageSaysTheCarIsDamagedAtAnyDistance()
 	{
 		Load("Nairobi");
-		Scoreboard score = Car.GetComponent<Scoreboard>();
+		Scoreboard score = Car().GetComponent<Scoreboard>();
 		// The fill is 0.013 a point, full at 1280 / 6.2 pixels.
 		score.bodyDamage = 15800f;
 		Host.Frames(3);
 		Assert.False(Crashed);
 		Assert.Equal(15800f * 0.013f, Named<GUITexture>("Damage_Fill").pixelInset.width, 2);
 		score.bodyDamage = 15900f;
-		Car.transform.position = new Vector3(0f, 0f, 12010f);
+		Car().transform.position = new Vector3(0f, 0f, 12010f);
 		Host.Frames(3);
 		Assert.True(Shows("NDAI IMEBEAT") && Shows("YOUR CAR IS DAMAGED"));
 		Assert.False(Shows("KUJI BAMBA NAYO!!"));
-		Assert.False(Car.GetComponent<CrashCheck>().enabled);
+		Assert.False(Car().GetComponent<CrashCheck>().enabled);
 	}
 
 	[Fact]
@@ -174,11 +174,11 @@ public class CrashAndPauseTests : DrivingTest
 		PlayerPrefs.SetFloat("IntelMatBodyDamage", 6700f);
 		Host.Frames(3);
 		Assert.True(Crashed);
-		Assert.False(Car.GetComponent<Acceleration>().enabled);
-		Car.GetComponent<Scoreboard>().cash = 5f;
+		Assert.False(Car().GetComponent<Acceleration>().enabled);
+		Car().GetComponent<Scoreboard>().cash = 5f;
 		Tap("Restart", 2);
 		Assert.Equal("Nairobi", Host.scene);
-		Assert.Equal(10f, Car.transform.position.z);
+		Assert.Equal(10f, Car().transform.position.z);
 		Assert.False(PlayerPrefs.HasKey("Cash"));
 		Assert.False(PlayerPrefs.HasKey("DebeMatBodyDamage"));
 	}
@@ -187,7 +187,7 @@ public class CrashAndPauseTests : DrivingTest
 	public void HitsOver4Point5AddDamageToEveryPartAndFasterOnesCallTheConductor()
 	{
 		Load("Nairobi", 30);
-		Scoreboard score = Car.GetComponent<Scoreboard>();
+		Scoreboard score = Car().GetComponent<Scoreboard>();
 		float slow = RamWithCop();
 		Assert.InRange(slow, 2f, 4.5f);
 		Host.Frames(60);
@@ -207,11 +207,11 @@ public class CrashAndPauseTests : DrivingTest
 	public void CrashCheckNeedsThreeUnbrokenSecondsFacingBackOrOnABarrier()
 	{
 		Load("Nairobi");
-		Car.transform.eulerAngles = new Vector3(0f, 180f, 0f);
+		Car().transform.eulerAngles = new Vector3(0f, 180f, 0f);
 		Host.Frames(140);
-		Car.transform.eulerAngles = Vector3.zero;
+		Car().transform.eulerAngles = Vector3.zero;
 		Host.Frame();
-		Car.transform.eulerAngles = new Vector3(0f, 180f, 0f);
+		Car().transform.eulerAngles = new Vector3(0f, 180f, 0f);
 		Host.Frames(140);
 		Assert.False(Crashed);
 		Host.Frames(15);
@@ -223,7 +223,7 @@ public class CrashAndPauseTests : DrivingTest
 		for (int i = 0; i < 160; i++)
 		{
 			Assert.True(i > 145 || !Crashed);
-			barrier.transform.position = Car.transform.position + new Vector3(0f, 0f, 2f);
+			barrier.transform.position = Car().transform.position + new Vector3(0f, 0f, 2f);
 			Host.Frame();
 		}
 		Assert.True(Crashed);
@@ -235,14 +235,14 @@ public class CrashAndPauseTests : DrivingTest
 		StartRace();
 		Gas(330);
 		GameObject barrier = GameObject.FindWithTag("Concrete_Barrier");
-		barrier.transform.position = Car.transform.position + new Vector3(0f, 0f, 3f);
+		barrier.transform.position = Car().transform.position + new Vector3(0f, 0f, 3f);
 		Host.Frame();
 		Assert.True(Playing("Crash"));
 		Assert.NotNull(GameObject.FindWithTag("ConductorVoice"));
-		Texture2D[] images = Car.GetComponent<CrashCheck>().jumpImages;
+		Texture2D[] images = Car().GetComponent<CrashCheck>().jumpImages;
 		Host.Frames(2);
 		Assert.Null(images[0]);
-		Car.transform.position += new Vector3(0f, 1f, 0f);
+		Car().transform.position += new Vector3(0f, 1f, 0f);
 		Host.Frames(2);
 		Assert.NotNull(images[0]);
 	}
@@ -259,9 +259,9 @@ public class CrashAndPauseTests : DrivingTest
 		Assert.True(Shows("RESUME GAME") && Shows("DASHBOARD"));
 		Assert.True(GameObject.FindWithTag("Paused_text").GetComponent<GUIText>().enabled);
 		Assert.False(Shown("Pause_Btn"));
-		float z = Car.transform.position.z;
+		float z = Car().transform.position.z;
 		Host.Frames(20);
-		Assert.Equal(z, Car.transform.position.z);
+		Assert.Equal(z, Car().transform.position.z);
 		Host.Release();
 		Tap("RESUME GAME", 2);
 		Assert.Equal(1f, Time.timeScale);
@@ -269,7 +269,7 @@ public class CrashAndPauseTests : DrivingTest
 		Assert.False(GameObject.FindWithTag("Paused_text").GetComponent<GUIText>().enabled);
 		Assert.True(Shown("Pause_Btn"));
 		Host.Frames(5);
-		Assert.True(Car.transform.position.z > z);
+		Assert.True(Car().transform.position.z > z);
 	}
 
 	[Fact]
@@ -280,7 +280,7 @@ public class CrashAndPauseTests : DrivingTest
 		PlayerPrefs.SetFloat("Cash", 10f);
 		PlayerPrefs.SetFloat("Points", 1f);
 		StartRace();
-		Scoreboard score = Car.GetComponent<Scoreboard>();
+		Scoreboard score = Car().GetComponent<Scoreboard>();
 		score.cash = 3f;
 		score.points = 2f;
 		Host.Touch(1200, 190);
@@ -301,7 +301,7 @@ public class CrashAndPauseTests : DrivingTest
 	{
 		PlayerPrefs.SetFloat("Cash", 10f);
 		StartRace();
-		Car.GetComponent<Scoreboard>().cash = 3f;
+		Car().GetComponent<Scoreboard>().cash = 3f;
 		Host.Touch(1200, 190);
 		Host.Frames(2);
 		Host.Touch(400, 390);
@@ -322,16 +322,16 @@ public class CrashAndPauseTests : DrivingTest
 		StartRace();
 		Gas(145);
 		// z 60-90 of the road piece is murram.
-		Assert.InRange(Car.transform.position.z, 60f, 90f);
+		Assert.InRange(Car().transform.position.z, 60f, 90f);
 		Assert.True(Playing("Gravel"));
 		Assert.Contains(Host.Live<Dust>(), d => d.newDust.activeSelf && d.newDust.GetComponent<ParticleSystem>().isPlaying);
 		Host.Frames(55);
 		Assert.False(Playing("Gravel"));
 		Assert.DoesNotContain(Host.Live<Dust>(), d => d.newDust.activeSelf);
-		Assert.Equal(0, SkidsUnder(Car.transform.position));
+		Assert.Equal(0, SkidsUnder(Car().transform.position));
 		Host.tilt = 0.5f;
 		Host.Frames(3);
-		Assert.True(SkidsUnder(Car.transform.position) >= 2);
+		Assert.True(SkidsUnder(Car().transform.position) >= 2);
 		Assert.True(Playing("TireScreech"));
 		Host.tilt = 0f;
 		// Marks go after a second.
@@ -347,23 +347,23 @@ public class CrashAndPauseTests : DrivingTest
 		// 25 * 0.1 * handling 1.5 = 3.75 degrees: at 20 units/s that slides 1.3 sideways.
 		Host.tilt = 0.1f;
 		Host.Frames(20);
-		Assert.Equal(0, SkidsUnder(Car.transform.position));
+		Assert.Equal(0, SkidsUnder(Car().transform.position));
 		Host.tilt = 0f;
-		for (int i = 0; i < 100 && Car.transform.position.z < 62f; i++)
+		for (int i = 0; i < 100 && Car().transform.position.z < 62f; i++)
 		{
 			Host.Frame();
 		}
 		Host.tilt = 0.5f;
 		Host.Frames(10);
-		Assert.True(Car.transform.position.z < 88f && Playing("Gravel"));
-		Assert.Equal(0, SkidsUnder(Car.transform.position));
+		Assert.True(Car().transform.position.z < 88f && Playing("Gravel"));
+		Assert.Equal(0, SkidsUnder(Car().transform.position));
 	}
 
 	[Fact]
 	public void TheRivalLeavesSkidMarksOnAHardSlide()
 	{
 		StartRace();
-		Car.transform.position = new Vector3(0f, 0f, 300f);
+		Car().transform.position = new Vector3(0f, 0f, 300f);
 		GameObject rival = AwaitRival(2);
 		Host.Frames(75);
 		Assert.Equal(0, SkidsUnder(rival.transform.position));
@@ -385,10 +385,10 @@ public class CrashAndPauseTests : DrivingTest
 		// Speed / 15, held to 1.5 above 22.5 units/s.
 		Assert.Equal(1.5f, engine.pitch);
 		Assert.True(shadow.activeSelf);
-		Car.transform.eulerAngles = new Vector3(0f, 0f, 120f);
+		Car().transform.eulerAngles = new Vector3(0f, 0f, 120f);
 		Host.Frame();
 		Assert.False(shadow.activeSelf);
-		Car.transform.eulerAngles = Vector3.zero;
+		Car().transform.eulerAngles = Vector3.zero;
 		Host.Frame();
 		Assert.True(shadow.activeSelf);
 	}

@@ -2,14 +2,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Helpers for the race jobs 15-20: the race after its countdown, the gas pedal, the player's car.
-public abstract class DrivingTest : GameTest
+// Helpers for the race jobs 15-20: the race after its countdown, the gas pedal, sounds and skid marks.
+public abstract class DrivingTest : RaceTest
 {
-	protected static GameObject Car
-	{
-		get { return GameObject.FindWithTag("PlayerCar"); }
-	}
-
 	// The race once its 3, 2, 1 is over and the pedals work.
 	protected static void StartRace()
 	{
@@ -58,13 +53,13 @@ public class RivalAndPoliceTests : DrivingTest
 		Gas(250);
 		Assert.Null(GameObject.FindWithTag("RivalCar"));
 		GameObject rival = AwaitRival(300);
-		float car = Car.transform.position.z;
+		float car = Car().transform.position.z;
 		// The car starts at z 10 and is measured from a unit ahead.
 		Assert.InRange(car, 261f, 262f);
 		Assert.InRange(rival.transform.position.z - car, 199f, 200f);
 		Assert.Equal(Mathf.Round(rival.transform.position.x), rival.transform.position.x);
 		RivalMat mat = rival.GetComponent<RivalMat>();
-		Acceleration player = Car.GetComponent<Acceleration>();
+		Acceleration player = Car().GetComponent<Acceleration>();
 		bool honked = false;
 		for (int i = 0; i < 150; i++)
 		{
@@ -76,14 +71,14 @@ public class RivalAndPoliceTests : DrivingTest
 		Assert.Equal(player.gearRatio, mat.gearRatio);
 		// Ahead and with no stage in sight it pushes with a quarter of the player's acceleration + 2.
 		Assert.Equal((player.acceleration + 2) / 4, mat.acceleration);
-		Assert.InRange(rival.transform.position.z - Car.transform.position.z, 100f, 150f);
+		Assert.InRange(rival.transform.position.z - Car().transform.position.z, 100f, 150f);
 	}
 
 	[Fact]
 	public void RivalPacesAndSteersByThePlayerAndTheStage()
 	{
 		StartRace();
-		Car.transform.position = new Vector3(0f, 0f, 300f);
+		Car().transform.position = new Vector3(0f, 0f, 300f);
 		GameObject rival = AwaitRival(2);
 		RivalMat mat = rival.GetComponent<RivalMat>();
 		AutoSteering steer = rival.GetComponent<AutoSteering>();
@@ -100,7 +95,7 @@ public class RivalAndPoliceTests : DrivingTest
 		Assert.Equal(14f, mat.wheels[0].collider.steerAngle);
 		// Over 100 ahead the stage is out of sight; behind the player it speeds up by 1.14.
 		stage.position = new Vector3(8f, 0.9f, rival.transform.position.z + 101f);
-		rival.transform.position = new Vector3(rival.transform.position.x, 0.5f, Car.transform.position.z - 20f);
+		rival.transform.position = new Vector3(rival.transform.position.x, 0.5f, Car().transform.position.z - 20f);
 		Host.Frames(2);
 		Assert.False(steer.stageVisible);
 		Assert.Equal(92f * 1.14f, mat.acceleration, 3);
@@ -110,18 +105,18 @@ public class RivalAndPoliceTests : DrivingTest
 	public void RivalGoesWhen80BehindOrFallenAndComesBackAhead()
 	{
 		StartRace();
-		Car.transform.position = new Vector3(0f, 0f, 300f);
+		Car().transform.position = new Vector3(0f, 0f, 300f);
 		GameObject rival = AwaitRival(2);
 		// Both sides are measured a unit ahead of the cars' origins.
-		rival.transform.position = new Vector3(0f, 0.5f, Car.transform.position.z - 78f);
+		rival.transform.position = new Vector3(0f, 0.5f, Car().transform.position.z - 78f);
 		Host.Frame();
 		Assert.True(rival.activeSelf);
-		rival.transform.position = new Vector3(0f, 0.5f, Car.transform.position.z - 80f);
+		rival.transform.position = new Vector3(0f, 0.5f, Car().transform.position.z - 80f);
 		Host.Frame();
 		Assert.False(rival.activeSelf);
 		Host.Frame();
 		Assert.True(rival.activeSelf);
-		Assert.InRange(rival.transform.position.z - Car.transform.position.z, 199f, 201f);
+		Assert.InRange(rival.transform.position.z - Car().transform.position.z, 199f, 201f);
 		rival.transform.position = new Vector3(0f, -1f, rival.transform.position.z);
 		Host.Frame();
 		Assert.False(rival.activeSelf);
