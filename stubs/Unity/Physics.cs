@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which can't be had here: plain physics (no gravity, no turning, no collision response).
+// Stand-in for the Unity engine, which can't be had here: plain physics (no gravity, no collision response; steered wheels turn their body).
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -210,12 +210,48 @@ namespace UnityEngine
 				b.velocity *= Math.Max(0f, 1f - b.drag * dt);
 				b.transform.position += b.velocity * dt;
 			}
+			Steer(dt);
 			Contacts();
 			foreach (WheelCollider w in Scene.Live<WheelCollider>())
 			{
 				Rigidbody b = w.Body();
 				float speed = b == null ? 0f : Vector3.Dot(b.velocity, w.Turn() * Vector3.forward);
 				w.rpm = w.radius > 0f ? speed / (2f * (float)Math.PI * w.radius) * 60f : 0f;
+			}
+		}
+
+		// A body with grounded steered wheels (steerAngle not 0) yaws about its up by forward speed * tan(their
+		// mean steer angle) / wheelbase over the step, the wheelbase being the gap along the body between its
+		// steered and unsteered wheels; its velocity turns by the same angle.
+		static void Steer(float dt)
+		{
+			Dictionary<Rigidbody, (float angle, float front, int steered, float rear, int unsteered)> sums = new Dictionary<Rigidbody, (float, float, int, float, int)>();
+			foreach (WheelCollider w in Scene.Live<WheelCollider>())
+			{
+				Rigidbody b = w.Body();
+				WheelHit hit;
+				if (b == null || (w.steerAngle != 0f && !w.GetGroundHit(out hit)))
+					continue;
+				(float angle, float front, int steered, float rear, int unsteered) s;
+				sums.TryGetValue(b, out s);
+				float along = Vector3.Dot(w.transform.position - b.transform.position, b.transform.forward);
+				if (w.steerAngle != 0f)
+					s = (s.angle + w.steerAngle, s.front + along, s.steered + 1, s.rear, s.unsteered);
+				else
+					s = (s.angle, s.front, s.steered, s.rear + along, s.unsteered + 1);
+				sums[b] = s;
+			}
+			foreach (Rigidbody b in sums.Keys)
+			{
+				(float angle, float front, int steered, float rear, int unsteered) s = sums[b];
+				if (s.steered == 0 || s.unsteered == 0)
+					continue;
+				float wheelbase = Math.Abs(s.front / s.steered - s.rear / s.unsteered);
+				float speed = Vector3.Dot(b.velocity, b.transform.forward);
+				float yaw = speed * (float)Math.Tan(s.angle / s.steered * Mathf.Deg2Rad) / wheelbase * dt * Mathf.Rad2Deg;
+				Quaternion turn = Quaternion.AngleAxis(yaw, b.transform.up);
+				b.transform.rotation = turn * b.transform.rotation;
+				b.velocity = turn * b.velocity;
 			}
 		}
 

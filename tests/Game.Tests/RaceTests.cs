@@ -204,6 +204,11 @@ public class RaceTests : RaceTest
 		Assert.Equal(0f, Steer(car, 3));
 		Assert.Equal(11.25f * 0.16f, car.transform.Find("Body").localEulerAngles.z, 0.01f);
 		Assert.Equal(11.25f, car.GetComponent<WheelSetup>().wheels[0].wheelGraphic.parent.localEulerAngles.y, 0.01f);
+		// The steered wheels turn the car to the tilt's side.
+		Host.Frames(10);
+		Host.tilt = 0f;
+		Host.Frames(10);
+		Assert.True(car.transform.position.x > 0.5f, "x " + car.transform.position.x);
 	}
 
 	[Fact]
