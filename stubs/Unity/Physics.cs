@@ -158,7 +158,7 @@ namespace UnityEngine
 			return Cast(origin, direction, maxDistance, layerMask, true, null, out hitInfo);
 		}
 
-		// Nearest hit on live enabled boxes (slab test); a box holding the origin is not hit.
+		// Nearest hit on live enabled boxes (slab test); a box holding the origin, or on whose face it lies, is not hit.
 		internal static bool Cast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask, bool triggers, Rigidbody skip, out RaycastHit hit)
 		{
 			hit = default(RaycastHit);
@@ -191,7 +191,7 @@ namespace UnityEngine
 					near = Math.Max(near, Math.Min(t1, t2));
 					far = Math.Min(far, Math.Max(t1, t2));
 				}
-				if (miss || near > far || near < 0f || near > best)
+				if (miss || near > far || near <= 0f || near > best)
 					continue;
 				found = true;
 				best = near;

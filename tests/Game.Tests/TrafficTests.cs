@@ -106,6 +106,10 @@ public class TrafficTests : RaceTest
 			slowest = Mathf.Min(slowest, car.rigidbody.velocity.z);
 		}
 		Assert.True(slowest < 5, "slowest " + slowest);
+		// Parked alongside on the left, the player's box has its face on the rays' start: not seen.
+		Place(player, -1, car.position.z + 1.5f);
+		Host.Frames(2);
+		Assert.True(car.rigidbody.drag < 5 && car.rigidbody.velocity.z > 0, "drag " + car.rigidbody.drag);
 	}
 
 	[Fact]
