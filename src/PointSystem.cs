@@ -16,10 +16,11 @@ public class PointSystem : MonoBehaviour
 	
 	public virtual void Start ()
 	{
-		// Added here rather than at the pass, because isPassed clears its flag in its own Start.
+		// The vehicle is reused with a new PointSystem each time, so its flag is cleared here.
 		passed = gameObject.GetComponent<isPassed>();
 		if(!passed)
 			passed = gameObject.AddComponent<isPassed>();
+		passed.em = false;
 	}
 	
 	public virtual void Update ()

@@ -249,6 +249,16 @@ public class TrafficTests : RaceTest
 		Host.Frames(40);
 		Assert.False(bonus.activeSelf);
 		Assert.True(player.transform.position.z > bonus.transform.position.z + 89);
+		// Placed again, with a sure roll, it earns again.
+		GameObjectSpawn spawn = Host.Live<GameObjectSpawn>().Single();
+		spawn.maxRandom = spawn.frequency = 1;
+		for (int i = 0; i < 400 && !bonus.activeSelf; i++)
+		{
+			Host.Frame();
+		}
+		bonus.transform.position = new Vector3(player.transform.position.x + 0.5f, 0.5f, player.transform.position.z + 10);
+		Host.Frames(30);
+		Assert.Equal("6  BAG$", Text("Points"));
 	}
 
 	[Fact]
