@@ -82,10 +82,8 @@ public class CrashCheck : MonoBehaviour
 		{
 			if(counter2 < 3)
 				counter2 += Time.deltaTime;
-			else
+			else if(!gameObject.GetComponent(typeof(CrashGUI)))
 			{
-				// Once past three seconds this runs on every later contact frame and adds another
-				// CrashGUI each time.
 				crashScreen = gameObject.AddComponent(typeof(CrashGUI)) as CrashGUI;
 				crashScreen.jumpImages = jumpImages;
 				crashScreen.defaultStyle = crashDefaultGUIStyle;
@@ -119,7 +117,7 @@ public class CrashCheck : MonoBehaviour
 		{
 			if(counter < 3)
 				counter += Time.deltaTime;
-			else
+			else if(!gameObject.GetComponent(typeof(CrashGUI)))
 			{
 				crashScreen = gameObject.AddComponent(typeof(CrashGUI)) as CrashGUI;
 				crashScreen.jumpImages = jumpImages;
@@ -139,7 +137,7 @@ public class CrashCheck : MonoBehaviour
 			{
 				if(counter < 3)
 					counter += Time.deltaTime;
-				else
+				else if(!gameObject.GetComponent(typeof(CrashGUI)))
 				{
 					crashScreen = gameObject.AddComponent(typeof(CrashGUI)) as CrashGUI;
 					crashScreen.jumpImages = jumpImages;

@@ -70,12 +70,13 @@ public class Damage : MonoBehaviour
 		
 		crashCashGUIStyle.fontSize = (int)(Screen.width * 0.04f);
 		
-		if(damage >= damageBarSize.x)
+		if(damage >= damageBarSize.x && !gameObject.GetComponent(typeof(CrashGUI)))
 		{
 			crashScreen = gameObject.AddComponent(typeof(CrashGUI)) as CrashGUI;
 			crashScreen.defaultStyle = crashDefaultGUIStyle;
 			crashScreen.buttonStyle = crashButtonGUIStyle;
 			crashScreen.crashMessage = crashMessage;
+			crashScreen.carDamaged = true;
 			crashScreen.crashCashGUIStyle = this.crashCashGUIStyle;
 			crashScreen.shengAlertStyle = shengAlertStyle;
 			crashScreen.englishAlertStyle = englishAlertStyle;

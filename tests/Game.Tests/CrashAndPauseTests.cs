@@ -115,7 +115,7 @@ public class CrashAndPauseTests : DrivingTest
 		Host.Frames(145);
 		Assert.False(Crashed);
 		Host.Frames(10);
-		Assert.True(Crashed);
+		Assert.Single(Host.Live<CrashGUI>());
 		// Under 5 km the line is one of the first two pairs.
 		int line = Shows("UNAWEZA!!") ? 0 : 1;
 		Assert.True(Shows(new[] { "UNAWEZA!!", "IZAA JOO" }[line]) && Shows(new[] { "'you can do better'", "'too bad'" }[line]));
@@ -135,11 +135,10 @@ public class CrashAndPauseTests : DrivingTest
 	[InlineData(12010f, "KUJI BAMBA NAYO!!", "'show off'")]
 	public void CrashLineFollowsTheDistance(float z, string sheng, string english)
 	{
-		// A full Damage bar opens the crash screen at once.
-		PlayerPrefs.SetFloat("IntelMatBodyDamage", 7000f);
 		Load("Nairobi");
 		Car().transform.position = new Vector3(0f, 0f, z);
-		Host.Frames(3);
+		Car().transform.eulerAngles = new Vector3(0f, 0f, 120f);
+		Host.Frames(155);
 		Assert.True(Shows(sheng) && Shows(english));
 		Assert.False(Shows("YOUR CAR IS DAMAGED"));
 	}
@@ -173,7 +172,8 @@ public class CrashAndPauseTests : DrivingTest
 		Assert.False(Crashed);
 		PlayerPrefs.SetFloat("IntelMatBodyDamage", 6700f);
 		Host.Frames(3);
-		Assert.True(Crashed);
+		Assert.Single(Host.Live<CrashGUI>());
+		Assert.True(Shows("YOUR CAR IS DAMAGED"));
 		Assert.False(Car().GetComponent<Acceleration>().enabled);
 		Car().GetComponent<Scoreboard>().cash = 5f;
 		Tap("Restart", 2);
@@ -226,7 +226,7 @@ public class CrashAndPauseTests : DrivingTest
 			barrier.transform.position = Car().transform.position + new Vector3(0f, 0f, 2f);
 			Host.Frame();
 		}
-		Assert.True(Crashed);
+		Assert.Single(Host.Live<CrashGUI>());
 	}
 
 	[Fact]
