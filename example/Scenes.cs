@@ -230,6 +230,7 @@ public static class Scenes
 		PlayerCarLaunch launch = Add<PlayerCarLaunch>(Obj("PlayerCarLaunch"));
 		GameObject audioPosition = Obj("AudioPosition", "AudioPosition");
 		audioPosition.transform.position = new Vector3(0f, 1f, 10f);
+		Add<PlayerAudioPositioning>(audioPosition);
 
 		GameObject cam = Obj("Main Camera", "MainCamera");
 		cam.transform.position = new Vector3(0f, 2.5f, 1f);
@@ -255,8 +256,8 @@ public static class Scenes
 		Hud<Cash_bg_rival_Pos>("Cash_rival_BG", null);
 		Hud<Damage_bg_Pos>("Damage_BG", null);
 		Hud<Damage_fill_Pos>("Damage_Fill", null);
-		Hud<Resume_btn_Pos1>("Resume_btn", null);
-		Hud<dashboard_btn_Pos>("Dashboard_btn", null);
+		Hud<Resume_btn_Pos1>("Resume_btn", null).enabled = false;
+		Hud<dashboard_btn_Pos>("Dashboard_btn", null).enabled = false;
 		Hud<inGameNotification>("Notification", "Notification").enabled = false;
 		Text<Points_Pos>("Points", "Points", "0  BAG$");
 		Text<Points_text_Pos>("Points_text", null, "POINTS");

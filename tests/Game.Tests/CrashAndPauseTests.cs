@@ -297,22 +297,13 @@ public class CrashAndPauseTests : DrivingTest
 	}
 
 	[Fact]
-	public void PauseTouchButtonsCloseTheMenuAndBankTheRun()
+	public void PauseTouchButtonsAreHiddenSoAStrayTouchKeepsTheRaceGoing()
 	{
-		PlayerPrefs.SetFloat("Cash", 10f);
 		StartRace();
-		Car().GetComponent<Scoreboard>().cash = 3f;
-		Host.Touch(1200, 190);
-		Host.Frames(2);
-		Host.Touch(400, 390);
-		Host.Frames(2);
-		Assert.False(Shows("RESUME GAME"));
-		Assert.False(GameObject.FindWithTag("Paused_text").GetComponent<GUIText>().enabled);
-		Assert.True(Shown("Pause_Btn"));
 		Host.Touch(850, 390);
-		Host.Frame();
-		Assert.Equal("Dashboard", Host.scene);
-		Assert.Equal(13f, PlayerPrefs.GetFloat("Cash"));
+		Host.Frames(2);
+		Assert.Equal("Nairobi", Host.scene);
+		Assert.False(Named<GUITexture>("Dashboard_btn").enabled || Named<GUITexture>("Resume_btn").enabled);
 	}
 
 	// Job 20.
@@ -324,6 +315,8 @@ public class CrashAndPauseTests : DrivingTest
 		// z 60-90 of the road piece is murram.
 		Assert.InRange(Car().transform.position.z, 60f, 90f);
 		Assert.True(Playing("Gravel"));
+		// The sounds' AudioPosition follows the car.
+		Assert.Equal(Car().transform.position.z, GameObject.FindWithTag("AudioPosition").transform.position.z, 0.01f);
 		Assert.Contains(Host.Live<Dust>(), d => d.newDust.activeSelf && d.newDust.GetComponent<ParticleSystem>().isPlaying);
 		Host.Frames(55);
 		Assert.False(Playing("Gravel"));
