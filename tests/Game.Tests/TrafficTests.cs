@@ -26,6 +26,15 @@ public class TrafficTests : RaceTest
 		return placed;
 	}
 
+	// The player parked at 20 while the pool puts a car in the lane and brings it up to speed.
+	static Transform CarInLane(float x)
+	{
+		Load("Nairobi");
+		Place(Car().transform, 0, 20);
+		Host.Frames(60);
+		return Pool().First(t => t.gameObject.activeSelf && t.position.x == x);
+	}
+
 	static float Points()
 	{
 		return Car().GetComponent<Scoreboard>().points;
@@ -91,11 +100,8 @@ public class TrafficTests : RaceTest
 	[Fact]
 	public void TrafficBrakesForWhatItsRaysSeeAhead()
 	{
-		Load("Nairobi");
+		Transform car = CarInLane(0);
 		Transform player = Car().transform;
-		Place(player, 0, 20);
-		Host.Frames(60);
-		Transform car = Pool().First(t => t.gameObject.activeSelf && t.position.x == 0);
 		Assert.True(car.rigidbody.velocity.z > 15);
 		// The player's car parked 15 ahead in the same lane.
 		Place(player, 0, car.position.z + 15);
@@ -115,11 +121,8 @@ public class TrafficTests : RaceTest
 	[Fact]
 	public void TrafficStopsDrivingAfterAHardHitFromAheadButNotFromBehind()
 	{
-		Load("Nairobi");
+		Transform car = CarInLane(4);
 		Transform player = Car().transform;
-		Place(player, 0, 20);
-		Host.Frames(60);
-		Transform car = Pool().First(t => t.gameObject.activeSelf && t.position.x == 4);
 		Traffic_CrashCheck check = car.GetComponent<Traffic_CrashCheck>();
 		Place(player, 4, car.position.z - 3);
 		Host.Frames(2);
