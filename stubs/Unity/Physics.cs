@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which can't be had here: plain physics (no gravity, no collision response; steered wheels turn their body).
+// Stand-in for the Unity engine, which can't be had here: plain physics (no gravity, no collision response; steered wheels turn their body, as far as their sideways grip holds).
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -222,34 +222,41 @@ namespace UnityEngine
 
 		// A body with grounded steered wheels (steerAngle not 0) yaws about its up by forward speed * tan(their
 		// mean steer angle) / wheelbase over the step, the wheelbase being the gap along the body between its
-		// steered and unsteered wheels; its velocity turns by the same angle.
+		// steered and unsteered wheels; its velocity turns by the same angle. The turn's sideways acceleration
+		// (speed * yaw rate) is bounded by the grip of its grounded wheels (sideways extremumValue * stiffness,
+		// summed) over its mass.
 		static void Steer(float dt)
 		{
-			Dictionary<Rigidbody, (float angle, float front, int steered, float rear, int unsteered)> sums = new Dictionary<Rigidbody, (float, float, int, float, int)>();
+			Dictionary<Rigidbody, (float angle, float front, int steered, float rear, int unsteered, float grip)> sums = new Dictionary<Rigidbody, (float, float, int, float, int, float)>();
 			foreach (WheelCollider w in Scene.Live<WheelCollider>())
 			{
 				Rigidbody b = w.Body();
 				WheelHit hit;
-				if (b == null || (w.steerAngle != 0f && !w.GetGroundHit(out hit)))
+				bool grounded = b != null && w.GetGroundHit(out hit);
+				if (b == null || (w.steerAngle != 0f && !grounded))
 					continue;
-				(float angle, float front, int steered, float rear, int unsteered) s;
+				(float angle, float front, int steered, float rear, int unsteered, float grip) s;
 				sums.TryGetValue(b, out s);
 				float along = Vector3.Dot(w.transform.position - b.transform.position, b.transform.forward);
 				if (w.steerAngle != 0f)
-					s = (s.angle + w.steerAngle, s.front + along, s.steered + 1, s.rear, s.unsteered);
+					s = (s.angle + w.steerAngle, s.front + along, s.steered + 1, s.rear, s.unsteered, s.grip);
 				else
-					s = (s.angle, s.front, s.steered, s.rear + along, s.unsteered + 1);
+					s = (s.angle, s.front, s.steered, s.rear + along, s.unsteered + 1, s.grip);
+				if (grounded)
+					s.grip += w.sidewaysFriction.extremumValue * w.sidewaysFriction.stiffness;
 				sums[b] = s;
 			}
 			foreach (Rigidbody b in sums.Keys)
 			{
-				(float angle, float front, int steered, float rear, int unsteered) s = sums[b];
+				(float angle, float front, int steered, float rear, int unsteered, float grip) s = sums[b];
 				if (s.steered == 0 || s.unsteered == 0)
 					continue;
 				float wheelbase = Math.Abs(s.front / s.steered - s.rear / s.unsteered);
 				float speed = Vector3.Dot(b.velocity, b.transform.forward);
-				float yaw = speed * (float)Math.Tan(s.angle / s.steered * Mathf.Deg2Rad) / wheelbase * dt * Mathf.Rad2Deg;
-				Quaternion turn = Quaternion.AngleAxis(yaw, b.transform.up);
+				float rate = speed * (float)Math.Tan(s.angle / s.steered * Mathf.Deg2Rad) / wheelbase;
+				if (Math.Abs(speed * rate) > s.grip / b.mass)
+					rate = Math.Sign(rate) * s.grip / b.mass / Math.Abs(speed);
+				Quaternion turn = Quaternion.AngleAxis(rate * dt * Mathf.Rad2Deg, b.transform.up);
 				b.transform.rotation = turn * b.transform.rotation;
 				b.velocity = turn * b.velocity;
 			}

@@ -204,11 +204,12 @@ public class RaceTests : RaceTest
 		Assert.Equal(0f, Steer(car, 3));
 		Assert.Equal(11.25f * 0.16f, car.transform.Find("Body").localEulerAngles.z, 0.01f);
 		Assert.Equal(11.25f, car.GetComponent<WheelSetup>().wheels[0].wheelGraphic.parent.localEulerAngles.y, 0.01f);
-		// The steered wheels turn the car to the tilt's side.
+		// The steered wheels turn the car to the tilt's side, as far as their grip allows (4 x 2870 x 0.55
+		// over the mass 15000: 0.42 units/s² sideways).
 		Host.Frames(10);
 		Host.tilt = 0f;
 		Host.Frames(10);
-		Assert.True(car.transform.position.x > 0.5f, "x " + car.transform.position.x);
+		Assert.InRange(car.transform.position.x, 0.01f, 0.1f);
 	}
 
 	[Fact]
