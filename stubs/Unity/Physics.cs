@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which can't be had here: plain physics (no gravity, no collision response; steered wheels turn their body, as far as their sideways grip holds).
+// Stand-in for the Unity engine, which can't be had here: plain physics (gravity only for bodies with wheels while none is on the ground, no collision response; steered wheels turn their body, as far as their sideways grip holds).
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -203,8 +203,21 @@ namespace UnityEngine
 		internal static void Step()
 		{
 			float dt = Time.fixedDeltaTime;
+			// A body with wheels falls while none of them is on the ground, and stops falling while one is.
+			Dictionary<Rigidbody, bool> grounded = new Dictionary<Rigidbody, bool>();
+			foreach (WheelCollider w in Scene.Live<WheelCollider>())
+			{
+				Rigidbody b = w.Body();
+				WheelHit hit;
+				bool g;
+				if (b != null)
+					grounded[b] = (grounded.TryGetValue(b, out g) && g) || w.GetGroundHit(out hit);
+			}
 			foreach (Rigidbody b in Scene.Live<Rigidbody>())
 			{
+				bool g;
+				if (grounded.TryGetValue(b, out g))
+					b.velocity.y = g ? Math.Max(0f, b.velocity.y) : b.velocity.y - 9.81f * dt;
 				b.velocity += b.force * (dt / b.mass);
 				b.force = Vector3.zero;
 				b.velocity *= Math.Max(0f, 1f - b.drag * dt);

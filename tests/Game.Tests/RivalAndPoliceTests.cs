@@ -117,8 +117,10 @@ public class RivalAndPoliceTests : DrivingTest
 		Host.Frame();
 		Assert.True(rival.activeSelf);
 		Assert.InRange(rival.transform.position.z - Car().transform.position.z, 199f, 201f);
-		rival.transform.position = new Vector3(0f, -1f, rival.transform.position.z);
-		Host.Frame();
+		// Beside the road its wheels find no ground, so it falls until it is turned off under the track.
+		rival.transform.position = new Vector3(30f, rival.transform.position.y, rival.transform.position.z);
+		for (int i = 0; i < 100 && rival.activeSelf; i++)
+			Host.Frame();
 		Assert.False(rival.activeSelf);
 	}
 
