@@ -381,7 +381,7 @@ public static class Scenes
 		}
 
 		// RoadScript's ten 80-long tiles with the power-up spawn points (x -4, 0, 4 at y 1); a tile 300 behind
-		// jumps 640 on, 340 ahead, where PowerUps_Spawn places power-ups.
+		// jumps 800 on, 500 ahead, where PowerUps_Spawn places power-ups.
 		GameObject tile = Obj("RoadTile");
 		Shape(tile, new Vector3(20f, 0f, 80f));
 		Point(tile, "RightSpawn", 3f, 0f, 40f);

@@ -36,9 +36,9 @@ public class Apartment_1 : MonoBehaviour
             myPosition1.x = newXPosition;
                 transform.position = myPosition1;
                 int newXRotation = 180;
-                Quaternion myRotation = transform.rotation;
+                Vector3 myRotation = transform.eulerAngles;
             myRotation.y = newXRotation;
-                transform.rotation = myRotation;
+                transform.eulerAngles = myRotation;
 
             }
         }
@@ -55,9 +55,9 @@ public class Apartment_1 : MonoBehaviour
                 transform.position = myPosition2;
 
                 int newXRotation1 = 0;
-                Quaternion myRotation2 = transform.rotation;
+                Vector3 myRotation2 = transform.eulerAngles;
             myRotation2.y = newXRotation1;
-                transform.rotation = myRotation2;
+                transform.eulerAngles = myRotation2;
 
                 int newXPosition = 50;
                 Vector3 myPosition3 = transform.position;

@@ -25,9 +25,9 @@ public class Billboard_1 : MonoBehaviour
             {
 
                 int newXRotation = 180;
-                Quaternion myRotation2 = transform.rotation;
+                Vector3 myRotation2 = transform.eulerAngles;
                 myRotation2.y = newXRotation;
-                transform.rotation = myRotation2;
+                transform.eulerAngles = myRotation2;
 
                 int newXPosition = -10;
                 Vector3 myPosition3 = transform.position;
@@ -45,9 +45,9 @@ public class Billboard_1 : MonoBehaviour
             {
 
                 int newXRotation1 = 0;
-                Quaternion myRotation2 = transform.rotation;
+                Vector3 myRotation2 = transform.eulerAngles;
                 myRotation2.y = newXRotation1;
-                transform.rotation = myRotation2;
+                transform.eulerAngles = myRotation2;
 
                 int newXPosition = 11;
                 Vector3 myPosition3 = transform.position;

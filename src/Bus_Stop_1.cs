@@ -51,9 +51,9 @@ public class Bus_Stop_1 : MonoBehaviour
                 transform.position = myPosition;
 
                 int newXRotation = 0;
-                Quaternion myRotation2 = transform.rotation;
+                Vector3 myRotation2 = transform.eulerAngles;
                 myRotation2.y = newXRotation;
-                transform.rotation = myRotation2;
+                transform.eulerAngles = myRotation2;
 
                     float newXPosition = -7.7f;
                     Vector3 myPosition3 = transform.position;
@@ -75,9 +75,9 @@ public class Bus_Stop_1 : MonoBehaviour
                 transform.position = myPosition2;
 
                 int newXRotation1 = 180;
-                Quaternion myRotation2 = transform.rotation;
+                Vector3 myRotation2 = transform.eulerAngles;
                 myRotation2.y = newXRotation1;
-                transform.rotation = myRotation2;
+                transform.eulerAngles = myRotation2;
 
                     int newXPosition = 8;
                     Vector3 myPosition3 = transform.position;

@@ -23,9 +23,9 @@ public class Construction_1 : MonoBehaviour
 
         {
             int newXRotation = 180;
-            Quaternion myRotation2 = transform.rotation;
+            Vector3 myRotation2 = transform.eulerAngles;
             myRotation2.y = newXRotation;
-            transform.rotation = myRotation2;
+            transform.eulerAngles = myRotation2;
 
             int newXPosition = -90;
             Vector3 myPosition3 = transform.position;
@@ -38,9 +38,9 @@ public class Construction_1 : MonoBehaviour
         else if (transform.position.x > 1)
         {
             int newXRotation1 = 0;
-            Quaternion myRotation2 = transform.rotation;
+            Vector3 myRotation2 = transform.eulerAngles;
             myRotation2.y = newXRotation1;
-            transform.rotation = myRotation2;
+            transform.eulerAngles = myRotation2;
 
             int newXPosition = 90;
             Vector3 myPosition3 = transform.position;

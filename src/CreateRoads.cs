@@ -21,11 +21,10 @@ public class CreateRoads : MonoBehaviour {
 		carPos = GameObject.FindWithTag("PlayerCar").transform.position;
 
 		for(int i = 0; i < roads.Length; i++) {
-			// A piece more than 200 behind the car jumps to 680 ahead, so with five 180-long
-			// pieces the row stays ahead of the player; spacing follows car speed, not piece
-			// length.
+			// A piece more than 200 behind the car jumps the five 180-long pieces' length on, so
+			// the row stays ahead of the player with its spacing kept.
 			if (roads[i].position.z < carPos.z - 200){
-				float newZ = carPos.z + 680;
+				float newZ = roads[i].position.z + 180 * roads.Length;
 				Vector3 currentTransform = roads[i].position;
 				currentTransform.z = newZ;
 				roads[i].position = currentTransform;

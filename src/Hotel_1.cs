@@ -29,9 +29,9 @@ public class Hotel_1 : MonoBehaviour
                 Vector3 position = base.transform.position;
                 position.y = 0f;
                 base.transform.position = position;
-                Quaternion rotation = base.transform.rotation;
+                Vector3 rotation = base.transform.eulerAngles;
                 rotation.y = 180f;
-                base.transform.rotation = rotation;
+                base.transform.eulerAngles = rotation;
                 position = base.transform.position;
                 position.x = -50f;
                 base.transform.position = position;
@@ -50,9 +50,9 @@ public class Hotel_1 : MonoBehaviour
                     Vector3 position = base.transform.position;
                     position.y = 0f;
                     base.transform.position = position;
-                    Quaternion rotation = base.transform.rotation;
+                    Vector3 rotation = base.transform.eulerAngles;
                     rotation.y = 0f;
-                    base.transform.rotation = rotation;
+                    base.transform.eulerAngles = rotation;
                     position = base.transform.position;
                     position.x = 50f;
                     base.transform.position = position;

@@ -30,9 +30,9 @@ public class Kiosk_1 : MonoBehaviour
                 // Height and rotation are only reset on a move, never while parked at ±12.
                 position.y = -0.5f;
                 base.transform.position = position;
-                Quaternion rotation = base.transform.rotation;
+                Vector3 rotation = base.transform.eulerAngles;
                 rotation.y = 180f;
-                base.transform.rotation = rotation;
+                base.transform.eulerAngles = rotation;
                 position = base.transform.position;
                 position.x = -12f;
                 base.transform.position = position;
@@ -49,9 +49,9 @@ public class Kiosk_1 : MonoBehaviour
                     Vector3 position = base.transform.position;
                     position.y = -0.5f;
                     base.transform.position = position;
-                    Quaternion rotation = base.transform.rotation;
+                    Vector3 rotation = base.transform.eulerAngles;
                     rotation.y = 0f;
-                    base.transform.rotation = rotation;
+                    base.transform.eulerAngles = rotation;
                     position = base.transform.position;
                     position.x = 12f;
                     base.transform.position = position;

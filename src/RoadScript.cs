@@ -35,16 +35,16 @@ public class RoadScript : MonoBehaviour
                 var _durPosForward = 500;
                 var _durPosBackward = 300;
                 
-                // A piece more than 300 behind the player jumps 8 lengths forward, and one more
-                // than 500 ahead jumps 8 back. For example, length 50, player 420, piece 100 →
-                // 500.
+                // A piece more than 300 behind the player jumps the ten pieces' length forward,
+                // and one more than 500 ahead jumps it back. For example, length 50, player 420,
+                // piece 100 → 600.
                 if (!(_childPos.z > (_targetPos.z - _durPosBackward))) {
-                    var _temp = (child).transform.position.z + ((render).renderer.bounds.size.z * 8);
+                    var _temp = (child).transform.position.z + ((render).renderer.bounds.size.z * 10);
                     var _tempPos = (child).transform.position;
                     _tempPos.z = _temp;
                     (child).transform.position = _tempPos;
                 } else if (!(_childPos.z <= (_targetPos.z + _durPosForward))) {
-                    var _temp2 = (child).transform.position.z - ((render).renderer.bounds.size.z * 8);
+                    var _temp2 = (child).transform.position.z - ((render).renderer.bounds.size.z * 10);
                     var _tempPos2 = (child).transform.position;
                     _tempPos2.z = _temp2;
                     (child).transform.position = _tempPos2;

@@ -25,10 +25,9 @@ public class officeBlock_1 : MonoBehaviour
 				Vector3 position = transform.position;
 				position.y = 0;
 				transform.position = position;
-				Quaternion rotation = transform.rotation;
-				// This writes a raw quaternion component, not an angle in degrees.
+				Vector3 rotation = transform.eulerAngles;
 				rotation.y = 180;
-				transform.rotation = rotation;
+				transform.eulerAngles = rotation;
 				position = transform.position;
 				position.x = -53;
 				transform.position = position;
@@ -41,9 +40,9 @@ public class officeBlock_1 : MonoBehaviour
 				Vector3 position = transform.position;
 				position.y = 0;
 				transform.position = position;
-				Quaternion rotation = transform.rotation;
+				Vector3 rotation = transform.eulerAngles;
 				rotation.y = 0;
-				transform.rotation = rotation;
+				transform.eulerAngles = rotation;
 				position = transform.position;
 				position.x = 53;
 				transform.position = position;

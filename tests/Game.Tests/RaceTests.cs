@@ -261,12 +261,12 @@ public class RaceTests : RaceTest
 			// Placed on a road piece 300 to 400 ahead, at its spawn point one unit on.
 			Assert.InRange(lead, 300, 401);
 			Assert.Equal(left ? Sides[s.name].left : Sides[s.name].right, s.position.x);
+			// Turned to face the road: yaw 180 on the left and 0 on the right, the bus stop the other way.
+			Assert.Equal(left != s.CompareTag("Stage") ? -1f : 1f, s.forward.z, 3);
 		}
 		Assert.Contains(placed.Keys, s => s.CompareTag("Stage") && s.position.y == 0.9f);
-		// Five 180-long pieces from z 0: the first went 680 ahead of the car once 200 behind it.
-		float[] pieces = Host.Live<TrafficToggle>().Select(t => t.transform.position.z).OrderBy(z => z).ToArray();
-		Assert.Equal(new[] { 180f, 360, 540, 720 }, pieces.Take(4));
-		Assert.InRange(pieces[4], 880, 882);
+		// Five 180-long pieces from z 0: the first went on behind the last once 200 behind the car.
+		Assert.Equal(new[] { 180f, 360, 540, 720, 900 }, Host.Live<TrafficToggle>().Select(t => t.transform.position.z).OrderBy(z => z));
 	}
 
 	[Fact]
@@ -275,12 +275,12 @@ public class RaceTests : RaceTest
 		Load("Nairobi");
 		Place(Car().transform, 0, 301);
 		Host.Frames(2);
-		// Road pieces over 200 behind go 680 ahead of the car; roadside strips 640 on.
-		Assert.Equal(new[] { 180f, 360, 540, 720, 981 }, Host.Live<TrafficToggle>().Select(t => t.transform.position.z).OrderBy(z => z));
+		// Road pieces over 200 behind go five lengths on; roadside strips 640 on.
+		Assert.Equal(new[] { 180f, 360, 540, 720, 900 }, Host.Live<TrafficToggle>().Select(t => t.transform.position.z).OrderBy(z => z));
 		Assert.Equal(new[] { 160f, 320, 480, 640 }, Host.Live<RoadPos_Monitor>().Select(t => t.transform.position.z).OrderBy(z => z));
-		// The 80-long tiles 300 behind go eight lengths on.
+		// The ten 80-long tiles: one 300 behind goes ten lengths on.
 		Transform tiles = Host.Live<RoadScript>()[0].transform;
-		Assert.Equal(640f, tiles.Find("Road Piece 0").position.z);
+		Assert.Equal(800f, tiles.Find("Road Piece 0").position.z);
 		Assert.Equal(80f, tiles.Find("Road Piece 1").position.z);
 	}
 
