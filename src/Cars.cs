@@ -96,6 +96,8 @@ public class Cars : MonoBehaviour
             carPool[activeNumber].gameObject.active = false;
             activeNumber++;
             carPool[activeNumber].gameObject.active = true;
+            selected = false;
+            selectMa3_ButtonName = "SELECT MA3";
         }
         float buttonX = Screen.width / 2;
         float buttonY = Screen.height / 1.2f;
@@ -327,6 +329,8 @@ public class Cars : MonoBehaviour
             carPool[activeNumber].gameObject.active = false;
             activeNumber--;
             carPool[activeNumber].gameObject.active = true;
+            selected = false;
+            selectMa3_ButtonName = "SELECT MA3";
         }
     }
 

@@ -46,6 +46,7 @@ public class How2Play : MonoBehaviour
             // Limits scrolling so the last page can reach the screen's right edge and the first
             // can't be pulled past the left edge.
             this.xPos = (float) Mathf.Clamp(overall_xPos, -Mathf.Abs((float) ((float) Screen.width - (this.width + 15) * Extensions.get_length(this.images))), 1f);
+            overall_xPos = this.xPos;
             this.newRect = new Rect((float) (this.xPos + (this.width + 15) * imageIndex), this.yPos, this.width, this.height);
             this.BGStyle.normal.background = this.images[imageIndex];
             this.BGStyle.fontSize = (int) (this.height / 7);

@@ -26,14 +26,14 @@ public class Objectives : MonoBehaviour
 	public Objectives()
 	{
 		objectiveTexts = new UnityScript.Lang.Array(new object[] { "Tilt Device to control the car", "Overtake other vehicles at close distance to earn more points", "Collect as much cash you as you can. Remember when you crash and restart the game you lose your money", "Avoid getting hit" });
-		// The start offset equals the clamp's upper bound, so the list opens at its lowest allowed
-		// position.
-		yPos = Screen.height / 2.8f;
 		speed = 1.5f;
 	}
 
 	public virtual void Start()
 	{
+		// The start offset equals the clamp's upper bound, so the list opens at its lowest allowed
+		// position.
+		yPos = Screen.height / 2.8f;
 		defaultPos = new Vector2((float)15, (float)(Screen.height / 2));
 	}
 

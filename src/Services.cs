@@ -106,8 +106,8 @@ public class Services : MonoBehaviour
 		var _cash = PlayerPrefs.GetFloat("Cash");
 		GUI.Label(cashTabRect, _cash.ToString(), cashStyle);
 		
-		// overall_xPos is never clamped, only finalXPos is. A drag past either end must be undone
-		// before the strip moves again.
+		// overall_xPos is kept within finalXPos's bounds, so after a drag past either end the strip
+		// follows the next drag back at once.
 		if ((Input.touchCount > 0)) {
 			if ((Input.GetTouch(0).phase == TouchPhase.Moved)) {
 				touchDelta = (Input.GetTouch(0).deltaPosition.x);
@@ -123,6 +123,7 @@ public class Services : MonoBehaviour
 			// −335 to 1.
 			var minXPos = Mathf.Abs(Screen.width - ((partW+10)*parts.Length));
 			var finalXPos = Mathf.Clamp(overall_xPos, -minXPos, 1);
+			overall_xPos = finalXPos;
 			var statusWidth = partW;
 			var statusHeight = partH/5.5f;
 			var repairBtnWidth = partW/2;

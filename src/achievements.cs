@@ -58,8 +58,9 @@ public class Achievements : MonoBehaviour
             this.yPos = (float) ((float) Screen.height / 5.2f);
             // The clamp runs from minus the amount the full row overflows the screen up to 1: with
             // 8 badges 375 wide on a 1280-wide screen, 8 * 375 = 3000, giving a range of -1720 to
-            // 1. overall_xPos itself stays unclamped and can drift past these bounds.
+            // 1. overall_xPos is kept to them, so it does not drift past these bounds.
             this.xPos = (float) Mathf.Clamp(overall_xPos, (float) -Mathf.Abs((float) ((float) Screen.width - (this.width + 15) * Extensions.get_length(this.inActiveBadges))), (float) 1);
+            overall_xPos = this.xPos;
             this.newRect = new Rect((float) (this.xPos + (this.width + 15) * badgeIndex), this.yPos, this.width, this.height);
             // A missing key reads as 0, so a badge shows as inactive until its key is saved as
             // something other than zero.

@@ -68,6 +68,12 @@ public class ChooseCarTests : GameTest
 		Tap("SELECT MA3", 2);
 		Assert.Equal(2, PlayerPrefs.GetInt("ActiveCar"));
 		Assert.True(Shows("PLAY"));
+		// Paged to another bought car, the button asks for that car's selection again.
+		Tap(Arrow(false).Value);
+		Tap(Arrow(false).Value, 2);
+		Assert.False(Shows("PLAY"));
+		Tap("SELECT MA3", 2);
+		Assert.Equal(0, PlayerPrefs.GetInt("ActiveCar"));
 	}
 
 	[Fact]
