@@ -234,7 +234,7 @@ public class CrashAndPauseTests : DrivingTest
 	{
 		StartRace();
 		Gas(330);
-		GameObject barrier = GameObject.FindWithTag("Concrete_Barrier");
+		GameObject barrier = Await("Concrete_Barrier", 400);
 		barrier.transform.position = Car().transform.position + new Vector3(0f, 0f, 3f);
 		Host.Frame();
 		Assert.True(Playing("Crash"));
@@ -357,7 +357,7 @@ public class CrashAndPauseTests : DrivingTest
 	{
 		StartRace();
 		Car().transform.position = new Vector3(0f, 0f, 300f);
-		GameObject rival = AwaitRival(2);
+		GameObject rival = Await("RivalCar", 2);
 		Host.Frames(75);
 		Assert.Equal(0, SkidsUnder(rival.transform.position));
 		// Turned 60 degrees across its path, its wheels slide 0.87 of its speed sideways.

@@ -33,14 +33,14 @@ public abstract class DrivingTest : RaceTest
 		return Host.Live<MeshFilter>().Count(m => m.name == "skidObject" && m.mesh.vertices.All(v => Mathf.Abs(v.x - p.x) < 3f && Mathf.Abs(v.z - p.z) < 3f && v.y < 0f));
 	}
 
-	// Runs frames until the rival is out, at most the count given.
-	protected static GameObject AwaitRival(int frames)
+	// Runs frames until an object with the tag is out, at most the count given.
+	protected static GameObject Await(string tag, int frames)
 	{
-		for (int i = 0; i < frames && !GameObject.FindWithTag("RivalCar"); i++)
+		for (int i = 0; i < frames && !GameObject.FindWithTag(tag); i++)
 		{
 			Host.Frame();
 		}
-		return GameObject.FindWithTag("RivalCar");
+		return GameObject.FindWithTag(tag);
 	}
 }
 
@@ -52,7 +52,7 @@ public class RivalAndPoliceTests : DrivingTest
 		StartRace();
 		Gas(250);
 		Assert.Null(GameObject.FindWithTag("RivalCar"));
-		GameObject rival = AwaitRival(300);
+		GameObject rival = Await("RivalCar", 300);
 		float car = Car().transform.position.z;
 		// The car starts at z 10 and is measured from a unit ahead.
 		Assert.InRange(car, 261f, 262f);
@@ -79,7 +79,7 @@ public class RivalAndPoliceTests : DrivingTest
 	{
 		StartRace();
 		Car().transform.position = new Vector3(0f, 0f, 300f);
-		GameObject rival = AwaitRival(2);
+		GameObject rival = Await("RivalCar", 2);
 		RivalMat mat = rival.GetComponent<RivalMat>();
 		AutoSteering steer = rival.GetComponent<AutoSteering>();
 		Host.Frames(2);
@@ -106,7 +106,7 @@ public class RivalAndPoliceTests : DrivingTest
 	{
 		StartRace();
 		Car().transform.position = new Vector3(0f, 0f, 300f);
-		GameObject rival = AwaitRival(2);
+		GameObject rival = Await("RivalCar", 2);
 		// Both sides are measured a unit ahead of the cars' origins.
 		rival.transform.position = new Vector3(0f, 0.5f, Car().transform.position.z - 78f);
 		Host.Frame();

@@ -145,18 +145,19 @@ public class TrafficTests : RaceTest
 		GameObject player = Drive(350);
 		Assert.Equal("0  BAG$", Text("Points"));
 		Assert.Equal("CA$H  0", Text("Cash"));
+		// The one row of five coins in the left lane.
+		Transform row = Host.Live<PowerUpsDestroy>().Single(p => p.transform.position.x == -4).transform;
+		Place(player.transform, -4, row.position.z - 12);
+		Host.Frames(45);
+		Assert.All(row.Cast<Transform>(), c => Assert.False(c.gameObject.activeSelf));
+		Assert.Equal("CA$H  5", Text("Cash"));
+		Assert.Equal("0  BAG$", Text("Points"));
 		Transform bag = GameObject.FindWithTag("CashBarrier").transform.Find("moneyBag");
 		Place(player.transform, bag.position.x, bag.position.z - 12);
 		Host.Frames(20);
 		Assert.False(bag.gameObject.activeSelf);
 		Assert.Equal("1  BAG$", Text("Points"));
-		// The one row of five coins in the right lane.
-		Transform row = Host.Live<PowerUpsDestroy>().Single(p => p.transform.position.x == 4).transform;
-		Place(player.transform, 4, row.position.z - 12);
-		Host.Frames(45);
-		Assert.All(row.Cast<Transform>(), c => Assert.False(c.gameObject.activeSelf));
 		Assert.Equal("CA$H  5", Text("Cash"));
-		Assert.Equal("1  BAG$", Text("Points"));
 	}
 
 	[Fact]
@@ -165,16 +166,17 @@ public class TrafficTests : RaceTest
 		Drive(420);
 		GameObject rival = GameObject.FindWithTag("RivalCar");
 		Transform car = Pool().First(t => t.gameObject.activeSelf && t.CompareTag("Traffic"));
-		// Two rows of coins share the left lane; one is in the right lane.
-		List<Transform> left = Host.Live<PowerUpsDestroy>().Where(p => p.transform.position.x == -4).Select(p => p.transform).ToList();
-		Transform right = Host.Live<PowerUpsDestroy>().Single(p => p.transform.position.x == 4).transform;
+		// Two rows of coins share the right lane; one is in the left lane. The player drops back out of the way.
+		List<Transform> right = Host.Live<PowerUpsDestroy>().Where(p => p.transform.position.x == 4).Select(p => p.transform).ToList();
+		Transform left = Host.Live<PowerUpsDestroy>().Single(p => p.transform.position.x == -4).transform;
 		BadgePoints badges = Host.Live<BadgePoints>()[0];
 		int badgePoints = badges.badgePoints;
-		Place(car, -4, left[0].position.z - 3);
-		Place(rival.transform, 4, right.position.z);
+		Place(Car().transform, 0, 100);
+		Place(car, 4, right[0].position.z - 3);
+		Place(rival.transform, -4, left.position.z);
 		Host.Frames(60);
-		Assert.All(left.SelectMany(r => r.Cast<Transform>()), c => Assert.False(c.gameObject.activeSelf));
-		int taken = right.Cast<Transform>().Count(c => !c.gameObject.activeSelf);
+		Assert.All(right.SelectMany(r => r.Cast<Transform>()), c => Assert.False(c.gameObject.activeSelf));
+		int taken = left.Cast<Transform>().Count(c => !c.gameObject.activeSelf);
 		Assert.True(taken > 0);
 		Assert.Equal("CA$H  0", Text("Cash"));
 		Assert.Equal("RIVAL $  " + taken, Text("Cash_rival"));
@@ -190,12 +192,12 @@ public class TrafficTests : RaceTest
 		Assert.Equal(5, spawner.spawnCount);
 		List<PowerUpsDestroy> rows = Host.Live<PowerUpsDestroy>().ToList();
 		Assert.Equal(5, rows.Count);
-		Assert.All(rows, p => Assert.Equal(441f, p.transform.position.z));
+		Assert.All(rows, p => Assert.Equal(281f, p.transform.position.z));
 		// Between the lanes, so no coin is taken.
-		Place(player.transform, 2, 441 + 14);
+		Place(player.transform, 2, 281 + 14);
 		Host.Frame();
 		Assert.Equal(5, Host.Live<PowerUpsDestroy>().Count);
-		Place(player.transform, 2, 441 + 16);
+		Place(player.transform, 2, 281 + 16);
 		Host.Frame();
 		Assert.Empty(Host.Live<PowerUpsDestroy>());
 		Assert.Equal(0, spawner.spawnCount);
@@ -223,6 +225,9 @@ public class TrafficTests : RaceTest
 	public void PassingTheBonusVehicleCloseEarnsPointsWithAFloatingTextAndSound()
 	{
 		GameObject player = Drive(0);
+		// With a sure roll.
+		GameObjectSpawn spawn = Host.Live<GameObjectSpawn>().Single();
+		spawn.maxRandom = spawn.frequency = 1;
 		GameObject bonus = null;
 		for (int i = 0; i < 900 && !bonus; i++)
 		{
@@ -252,9 +257,7 @@ public class TrafficTests : RaceTest
 		Host.Frames(40);
 		Assert.False(bonus.activeSelf);
 		Assert.True(player.transform.position.z > bonus.transform.position.z + 89);
-		// Placed again, with a sure roll, it earns again.
-		GameObjectSpawn spawn = Host.Live<GameObjectSpawn>().Single();
-		spawn.maxRandom = spawn.frequency = 1;
+		// Placed again, it earns again.
 		for (int i = 0; i < 400 && !bonus.activeSelf; i++)
 		{
 			Host.Frame();
