@@ -38,8 +38,8 @@ public class CopCar_Setup : MonoBehaviour
 
     public virtual void Start()
     {
-        // centerOfMass is given the marker's world position here.
-        this.rigidbody.centerOfMass = this.centerOfMass.position;
+        // centerOfMass is given the marker's place in the car.
+        this.rigidbody.centerOfMass = this.transform.InverseTransformPoint(this.centerOfMass.position);
         this.SetupWheelFrictionCurve();
         this.SetupWheel();
     }

@@ -124,7 +124,7 @@ public class CrashGUI : MonoBehaviour {
 		}else if (playerScoreboard.currentDistance < 10){
 			GUI.Label(new Rect(bgPos_X * 1.2f ,bgPos_Y * 1.2f ,bgSize_X/1.4f,shengAlertFontSize),shengAlerts[i2].ToString() ,shengAlertStyle);
 			GUI.Label(new Rect(bgPos_X * 1.2f,bgPos_Y * 1.65f ,bgSize_X/1.4f,englishAlertFontSize),englishAlerts[i2].ToString() ,englishAlertStyle);
-		}else if(playerScoreboard.currentDistance > 10){
+		}else if(playerScoreboard.currentDistance >= 10){
 			GUI.Label(new Rect(bgPos_X * 1.2f,bgPos_Y * 1.2f ,bgSize_X/1.4f,shengAlertFontSize),shengAlerts[i3].ToString() ,shengAlertStyle);
 			GUI.Label(new Rect(bgPos_X * 1.2f ,bgPos_Y * 1.65f ,bgSize_X/1.4f,englishAlertFontSize),englishAlerts[i3].ToString() ,englishAlertStyle);
 		}

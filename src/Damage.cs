@@ -48,7 +48,7 @@ public class Damage : MonoBehaviour
 	{
 		if(collision.rigidbody)
 		{
-			// Example: a 50 units/s impact gives hit = 1.5, which stays until contact ends.
+			// Example: a 50 units/s impact gives hit = 1.5, which the next OnGUI adds once.
 			hit = collision.relativeVelocity.magnitude * 0.03f;
 		}
 	}
@@ -96,13 +96,13 @@ public class Damage : MonoBehaviour
 		
 		damageBarSize = new Vector2(100, 25);
 
-		// These run once per OnGUI call, which can happen several times a frame, so damage builds
-		// while hit stays non-zero.
+		// A hit is added once and then cleared, however many OnGUI calls follow.
 		bodyDamage = PlayerPrefs.GetFloat("IntelMatBodyDamage") + (hit / 1.2f);
 		shocksDamage = PlayerPrefs.GetFloat("IntelMatShocksDamage") + (hit / 1.4f);
 		wheelsDamage = PlayerPrefs.GetFloat("IntelMatWheelsDamage") + (hit / 1.6f);
 		gearBoxDamage = PlayerPrefs.GetFloat("IntelMatGearBoxDamage") + (hit / 1.8f);
 		engineDamage = PlayerPrefs.GetFloat("IntelMatEngineDamage") + (hit / 2);
+		hit = 0;
 		
 		PlayerPrefs.SetFloat("IntelMatBodyDamage", bodyDamage);
 		PlayerPrefs.SetFloat("IntelMatShocksDamage", shocksDamage);

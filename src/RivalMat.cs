@@ -181,7 +181,7 @@ public class RivalMat : MonoBehaviour
 				carDir = transform.TransformDirection(Vector3.forward);
 				dir = dir.normalized;
 				
-				upDir = transform.TransformDirection(transform.up);
+				upDir = transform.TransformDirection(Vector3.up);
 				float normAngle = Vector3.Dot(upDir, Vector3.up);
 				
 				// The force is only added while the car's up vector points upward.

@@ -33,6 +33,8 @@ public class RivalMatSkidMesh : MonoBehaviour {
 					skidding = 0;
 				}
 			}
+		} else{
+			skidding = 0;
 		}
 	}
 	public virtual void  SkidMesh ( Vector3 hit  ){
@@ -77,10 +79,10 @@ public class RivalMatSkidMesh : MonoBehaviour {
 		tri = new int[6];
 		Vector2[] uvs = null;
 		uvs = new Vector2[vertices.Length];
-		// 0.017453292 is pi/180, so these are radians; note that Quaternion.Euler expects degrees.
-		float wheelAngleX = transform.localEulerAngles.x * 0.017453292f;
-		float wheelAngleY = transform.localEulerAngles.y * 0.017453292f;
-		float wheelAngleZ = transform.localEulerAngles.z * 0.017453292f;
+		// In degrees, as Quaternion.Euler takes them.
+		float wheelAngleX = transform.localEulerAngles.x;
+		float wheelAngleY = transform.localEulerAngles.y;
+		float wheelAngleZ = transform.localEulerAngles.z;
 		Vector3 animLength = transform.TransformPoint(Vector3.forward) * 4;
 
 		// A new strip starts as a short quad; later quads reuse the previous front edge so pieces

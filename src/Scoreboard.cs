@@ -116,8 +116,9 @@ public float engineDamage;
 		wheelsDamage = wheelsDamage + hit;
 		gearBoxDamage = gearBoxDamage + hit;
 		engineDamage =  engineDamage + hit;
+		hit = 0;
 
-	// With the same hit added to each part, the total rises by five times hit per step.
+	// A hit is added once, the same to each part, so the total rises by five times the hit.
 	damage = bodyDamage + shocksDamage + wheelsDamage + gearBoxDamage + engineDamage;
 }
 	

@@ -53,6 +53,8 @@ public class SkidMeshCreator : MonoBehaviour
 				}
 			}
 		}			
+		else
+			skidding = 0;
 	}
 	
 	//CREATE SKIDMARK
@@ -99,9 +101,9 @@ public class SkidMeshCreator : MonoBehaviour
 		     nuv = new Vector2 [vertices.Length];
 		
 		
-		float Xvalue = this.transform.localEulerAngles.x * Mathf.Deg2Rad;
-		float Yvalue = this.transform.localEulerAngles.y * Mathf.Deg2Rad;
-		float Zvalue = this.transform.localEulerAngles.z * Mathf.Deg2Rad;
+		float Xvalue = this.transform.localEulerAngles.x;
+		float Yvalue = this.transform.localEulerAngles.y;
+		float Zvalue = this.transform.localEulerAngles.z;
 		
 		Vector3 extendTread = transform.TransformPoint(Vector3.forward) * 4;
 		

@@ -12,7 +12,15 @@ public class SkidmarkDestroy : MonoBehaviour {
 	public void FixedUpdate () 
 	{
 		if (skidmarkLifeSpan >= 1)
+		{
+			// A skid mark's own mesh and material go with it.
+			if (GetComponent(typeof(MeshFilter)))
+			{
+				Destroy((GetComponent(typeof(MeshFilter)) as MeshFilter).mesh);
+				Destroy(renderer.material);
+			}
 			Destroy(gameObject);
+		}
 		else
 			skidmarkLifeSpan += Time.deltaTime;
 	}

@@ -33,8 +33,8 @@ public class Traffic_Acceleration_Front : MonoBehaviour
 	
 	public virtual float Convert_Miles_Per_Hour_To_Meters_Per_Second(float value)
 	{
-		// 1 mph is about 0.447 m/s, and this uses 0.5564.
-		return value * 0.5564F;
+		// 1 mph is about 0.447 m/s.
+		return value * 0.44704F;
 	}
 	
 	public virtual void FixedUpdate ()

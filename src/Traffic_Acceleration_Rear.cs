@@ -52,7 +52,7 @@ public class Traffic_Acceleration_Rear : MonoBehaviour
 
 	public virtual float Convert_Miles_Per_Hour_To_Meters_Per_Second(float value)
 	{
-		return value * 0.5564f;
+		return value * 0.44704f;
 	}
 
 	public virtual void FixedUpdate()

@@ -21,7 +21,7 @@ public class Traffic_CrashCheck : MonoBehaviour
 	{
 		Vector3 lhs;
 		Vector3 lhs2;
-		if (((bool)collision.rigidbody))
+		if (enabled && (bool)collision.rigidbody)
 		{
 			// Contacts at 2.5 or less relative speed are ignored.
 			if (!(collision.relativeVelocity.magnitude <= 2.5f))

@@ -196,9 +196,11 @@ public class CrashAndPauseTests : DrivingTest
 		float fast = RamWithCop();
 		Assert.InRange(fast, 10f, 20f);
 		Host.Frames(10);
-		// Each step adds 0.03 of the hit's speed to each of the five parts.
-		Assert.Equal(10 * 0.03f * fast, score.engineDamage, 2);
+		// A hit adds 0.03 of its speed to each of the five parts, once.
+		Assert.Equal(0.03f * fast, score.engineDamage, 2);
 		Assert.Equal(score.engineDamage * 5, score.damage, 2);
+		// Damage's own bar counts each hit once too, slow ones as well: the body takes 1 / 1.2 of it.
+		Assert.Equal(0.03f * (slow + fast) / 1.2f, PlayerPrefs.GetFloat("IntelMatBodyDamage"), 2);
 		Assert.True(GameObject.FindWithTag("ConductorVoice").GetComponent<AudioSource>().isPlaying);
 		Assert.False(Playing("Crash"));
 	}
@@ -327,9 +329,16 @@ public class CrashAndPauseTests : DrivingTest
 		Assert.True(SkidsUnder(Car().transform.position) >= 2);
 		Assert.True(Playing("TireScreech"));
 		Host.tilt = 0f;
-		// Marks go after a second.
+		Mesh mark = Host.Live<MeshFilter>().First(m => m.name == "skidObject").mesh;
+		// Marks go after a second, their meshes with them.
 		Host.Frames(55);
 		Assert.DoesNotContain(Host.Live<MeshFilter>(), m => m.name == "skidObject");
+		Assert.True(mark == null);
+		// A wheel turned across the car slides at its speed and lays its mark across too.
+		Host.Live<SkidMeshCreator>().Last().transform.localEulerAngles = new Vector3(0f, 90f, 0f);
+		Host.Frame();
+		Vector3[] quad = Host.Live<MeshFilter>().Single(m => m.name == "skidObject").mesh.vertices;
+		Assert.Equal(-0.2f, quad[3].z - quad[2].z, 3);
 	}
 
 	[Fact]

@@ -110,6 +110,12 @@ public class RaceTests : RaceTest
 		Vector3 look = Camera.main.transform.forward;
 		Vector3 toEye = (eye.position - Camera.main.transform.position).normalized;
 		Assert.Equal(1f, Vector3.Dot(look, toEye), 0.001f);
+		// A scene that already has an eye level object: once the race starts the camera holds that one at 2.
+		Load("Nairobi", 0);
+		GameObject placed = new GameObject("Eye");
+		placed.tag = "DriverEyeLevel";
+		Host.Frames(155);
+		Assert.Equal(2f, placed.transform.position.y);
 	}
 
 	[Fact]

@@ -156,6 +156,8 @@ public class RivalAndPoliceTests : DrivingTest
 		Load("Nairobi");
 		CopCar_Setup cop = Host.Live<CopCar_Setup>().Single();
 		GameObject control = Named<Transform>("SpeedControl").gameObject;
+		// Its centre of mass is the marker's place in the car, not the marker's place in the world.
+		Assert.Equal(Vector3.zero, cop.rigidbody.centerOfMass);
 		cop.transform.position = new Vector3(8f, 0f, 282f);
 		Host.Frame();
 		Assert.False(cop.braking);

@@ -137,6 +137,10 @@ public class TrafficTests : RaceTest
 		Place(player, 0, car.position.z - 20);
 		Host.Frames(50);
 		Assert.True(car.rigidbody.velocity.z < speed / 2);
+		// A later hit from behind leaves the wreck crashed.
+		Place(player, 4, car.position.z - 3);
+		Host.Frames(2);
+		Assert.True(check.crashed);
 	}
 
 	[Fact]
