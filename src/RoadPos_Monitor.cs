@@ -15,8 +15,8 @@ public class RoadPos_Monitor : MonoBehaviour {
 		carPos = GameObject.FindWithTag("PlayerCar").transform.position;
 
 		if (roadPos.z < carPos.z - 200){
-			// This steps by 640 from the piece's own position rather than from the car; it uses a
-			// different gap than CreateRoads' 680.
+			// This steps by 640 from the piece's own position rather than from the car, as CreateRoads
+			// steps its pieces by 900.
 			float newZ = transform.position.z + 640;
 			Vector3 currentTransform = transform.position;
 			currentTransform.z = newZ;
