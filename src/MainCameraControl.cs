@@ -36,13 +36,13 @@ public class MainCameraControl : MonoBehaviour
     {
         // Creates the look-at target once when none carries the tag, and otherwise uses the object
         // that has it.
-        if (!(bool)(UnityEngine.Object) GameObject.FindWithTag("DriverEyeLevel"))
+        this.driverEyeLevel = GameObject.FindWithTag("DriverEyeLevel");
+        if (!(bool)(UnityEngine.Object) this.driverEyeLevel)
         {
             this.driverEyeLevel = new GameObject("DriverEyeLevel");
             this.driverEyeLevel.tag = "DriverEyeLevel";
             this.driverEyeLevel.AddComponent(typeof(DriverEyeLevel));
         }
-        else this.driverEyeLevel = GameObject.FindWithTag("DriverEyeLevel");
         if ((bool)(UnityEngine.Object) GameObject.FindWithTag("PlayerCar"))
         {
             // TransformPoint(Vector3.one) gives a point offset by one unit on each of the car's

@@ -14,9 +14,10 @@ public class SkidmarkDestroy : MonoBehaviour {
 		if (skidmarkLifeSpan >= 1)
 		{
 			// A skid mark's own mesh and material go with it.
-			if (GetComponent(typeof(MeshFilter)))
+			MeshFilter meshFilter = GetComponent(typeof(MeshFilter)) as MeshFilter;
+			if (meshFilter)
 			{
-				Destroy((GetComponent(typeof(MeshFilter)) as MeshFilter).mesh);
+				Destroy(meshFilter.mesh);
 				Destroy(renderer.material);
 			}
 			Destroy(gameObject);
