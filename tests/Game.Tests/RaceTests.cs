@@ -34,6 +34,16 @@ public abstract class RaceTest : GameTest
 	{
 		c.transform.position = new Vector3(x, c.transform.position.y, z);
 	}
+
+	// Runs frames until an object with the tag is out, at most the count given.
+	protected static GameObject Await(string tag, int frames)
+	{
+		for (int i = 0; i < frames && !GameObject.FindWithTag(tag); i++)
+		{
+			Host.Frame();
+		}
+		return GameObject.FindWithTag(tag);
+	}
 }
 
 public class RaceTests : RaceTest

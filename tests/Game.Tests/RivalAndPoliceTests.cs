@@ -32,16 +32,6 @@ public abstract class DrivingTest : RaceTest
 	{
 		return Host.Live<MeshFilter>().Count(m => m.name == "skidObject" && m.mesh.vertices.All(v => Mathf.Abs(v.x - p.x) < 3f && Mathf.Abs(v.z - p.z) < 3f && v.y < 0f));
 	}
-
-	// Runs frames until an object with the tag is out, at most the count given.
-	protected static GameObject Await(string tag, int frames)
-	{
-		for (int i = 0; i < frames && !GameObject.FindWithTag(tag); i++)
-		{
-			Host.Frame();
-		}
-		return GameObject.FindWithTag(tag);
-	}
 }
 
 public class RivalAndPoliceTests : DrivingTest

@@ -232,12 +232,7 @@ public class TrafficTests : RaceTest
 		// With a sure roll.
 		GameObjectSpawn spawn = Host.Live<GameObjectSpawn>().Single();
 		spawn.maxRandom = spawn.frequency = 1;
-		GameObject bonus = null;
-		for (int i = 0; i < 900 && !bonus; i++)
-		{
-			Host.Frame();
-			bonus = GameObject.FindWithTag("Bonus");
-		}
+		GameObject bonus = Await("Bonus", 900);
 		Vector3 spawned = bonus.transform.position;
 		Assert.Equal(player.transform.position.z + 250, spawned.z, 0.01f);
 		Assert.Equal(0.5f, spawned.y);
